@@ -31,6 +31,8 @@ namespace UnityEngine
 	public static class Engine
 	{
 		public static readonly List<GameObject> objects = new List<GameObject>();
+		/// <summary>The scene's prefabs (with their children), found by name for Network.Instantiate from the other side.</summary>
+		internal static readonly List<GameObject> prefabs = new List<GameObject>();
 		internal static readonly List<Object> destroyQueue = new List<Object>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly HashSet<(Component, Component)> touching = new HashSet<(Component, Component)>();
@@ -76,6 +78,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject g in objects) { g.destroyed = true; foreach (Component c in g.components) c.destroyed = true; }
 			objects.Clear();
+			prefabs.Clear();
 			coroutines.Clear();
 			touching.Clear();
 			destroyQueue.Clear();
@@ -87,6 +90,7 @@ namespace UnityEngine
 		public static GameObject Prefab(GameObject g)
 		{
 			objects.Remove(g);
+			prefabs.Add(g);
 			g.inScene = false;
 			foreach (Transform child in g.transform) Prefab(child.gameObject);
 			return g;
