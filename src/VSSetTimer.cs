@@ -34,12 +34,12 @@ public class VSSetTimer : MonoBehaviour {
 			timer_f -= Time.deltaTime;
 			timer_i = Mathf.FloorToInt(timer_f);
 		}
-		// The timer object is never destroyed here, so nextNum is set to -1 every frame after
-		// timeout.
+		// On timeout nextNum is set to -1 once, as the timer goes with it.
 		if( timer_i <= -1 ){
 			GameObject tmpGameObject = GameObject.Find("GameLogic") ;		// find game object
 			VSGameLogic tmpScript = (VSGameLogic)tmpGameObject.GetComponent(typeof(VSGameLogic)) ;
 			tmpScript.nextNum = -1;
+			Destroy(this.gameObject);
 		}
 	}
 }

@@ -456,6 +456,12 @@ public class VSplayerController : MonoBehaviour {
 
 	public virtual IEnumerator swingAttack(int combo){
 		/*set swing attack status */
+		otherPlayerControllerScript = (VSplayerController)(gameObject.name == "Player1" ? player2Object : player1Object).GetComponent(typeof(VSplayerController));
+		foreach(Transform child in otherPlayerControllerScript.transform){
+			if(child.name == "playerHitGameObject"){
+				ninjaModelHitGameObject = child.gameObject;
+			}
+		}
 		
 		float randomX = 0f;
 		float randomY = 0f;
@@ -825,8 +831,8 @@ public class VSplayerController : MonoBehaviour {
 				if(AGI / 13f * (Random.Range (1,11)) >= 240){
 					
 					/*if miss*/
-					
-					
+					hitTextArray[i] = (GameObject)Instantiate(hitTextTransform, new Vector3(thisHitGameObject.transform.position.x + 0.8f, thisHitGameObject.transform.position.y, thisHitGameObject.transform.position.z), Quaternion.identity);
+					StartCoroutine(((VSHitText)hitTextArray[i].GetComponent(typeof(VSHitText))).printDamage(-1));
 
 				}else{
 				
@@ -847,7 +853,8 @@ public class VSplayerController : MonoBehaviour {
 				totalDamage =  totalDamage + damageByPlayer;
 				
 				thisHPControllerScript.setDamage(damageByPlayer);
-				
+				hitTextArray[i] = (GameObject)Instantiate(hitTextTransform, new Vector3(thisHitGameObject.transform.position.x + 0.8f, thisHitGameObject.transform.position.y, thisHitGameObject.transform.position.z), Quaternion.identity);
+				StartCoroutine(((VSHitText)hitTextArray[i].GetComponent(typeof(VSHitText))).printDamage(damageByPlayer));
 			}
 		}
 	}
@@ -950,9 +957,28 @@ public class VSplayerController : MonoBehaviour {
 	
 	public virtual IEnumerator attackUnsuccessful(int inAttackMode, int inCombo ,bool isCounterAttack){
 		
-		otherPlayerControllerScript.is1of2Fail = true;
+		if(gameObject.name == "Player1"){
+			otherPlayerControllerScript = (VSplayerController) player2Object.GetComponent(typeof(VSplayerController));
+			
+			foreach(Transform child in player2Object.transform){
+				if(child.name == "playerHitGameObject"){
+					ninjaModelHitGameObject = child.gameObject;
+				}
+			}
+		}else if(gameObject.name == "Player2"){
+			otherPlayerControllerScript = (VSplayerController) player1Object.GetComponent(typeof(VSplayerController));
+			
+			foreach(Transform child in player1Object.transform){
+				if(child.name == "playerHitGameObject"){
+					ninjaModelHitGameObject = child.gameObject;
+				}
+			}
+		}
+
+		is1of2Fail = true;
 		
 		if(isCounterAttack){
+			otherPlayerControllerScript.StartCoroutine(otherPlayerControllerScript.runCounterattack(inCombo));
 
 			foreach(Transform child in transform){
 				if(child.name == "playerBladeMeshGameObject"){
@@ -981,23 +1007,6 @@ public class VSplayerController : MonoBehaviour {
 			if(inAttackMode == 0){
 				
 				
-				if(gameObject.name == "Player1"){
-					otherPlayerControllerScript = (VSplayerController) player2Object.GetComponent(typeof(VSplayerController));
-					
-					foreach(Transform child in player2Object.transform){
-						if(child.name == "playerHitGameObject"){
-							ninjaModelHitGameObject = child.gameObject;
-						}
-					}
-				}else if(gameObject.name == "Player2"){
-					otherPlayerControllerScript = (VSplayerController) player1Object.GetComponent(typeof(VSplayerController));
-					
-					foreach(Transform child in player1Object.transform){
-						if(child.name == "playerHitGameObject"){
-							ninjaModelHitGameObject = child.gameObject;
-						}
-					}
-				}
 				
 
 				
