@@ -123,11 +123,11 @@ public class VSBackBtn : UnityEngine.MonoBehaviour
 		}
 		if (global::UnityEngine.GUI.Button(this.exitButtonRect, "Exit"))
 		{
-			global::UnityEngine.Network.Disconnect();
 			if (global::UnityEngine.Network.isServer)
 			{
 				global::UnityEngine.MasterServer.UnregisterHost();
 			}
+			global::UnityEngine.Network.Disconnect();
 			// Loads the scene at build index 1 after leaving the network session.
 			global::UnityEngine.Application.LoadLevel(1);
 		}

@@ -1,0 +1,191 @@
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Another instance of the example in its own process: commands through stdin, screens from stdout.</summary>
+public sealed class Instance : IDisposable
+{
+	readonly Process process;
+	readonly BlockingCollection<string> lines = new BlockingCollection<string>();
+	public readonly string first;
+
+	public Instance(string scene, params string[] prefs)
+	{
+		string path = Path.GetTempFileName();
+		File.WriteAllLines(path, Array.ConvertAll(prefs, p => p.Replace(' ', '\t')));
+		var info = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Example.dll") + " " + scene) { RedirectStandardInput = true, RedirectStandardOutput = true };
+		info.Environment["PLAYERPREFS_FILE"] = path;
+		process = Process.Start(info);
+		process.OutputDataReceived += (s, e) => { if (e.Data != null) lines.Add(e.Data); };
+		process.BeginOutputReadLine();
+		first = Read();
+	}
+
+	/// <summary>Sends a command; the task ends with the screen printed after it.</summary>
+	public Task<string> Run(string command)
+	{
+		process.StandardInput.WriteLine(command);
+		return Task.Run(Read);
+	}
+
+	string Read()
+	{
+		var s = new StringBuilder();
+		string line;
+		do
+		{
+			if (!lines.TryTake(out line, 60000)) throw new TimeoutException(s.ToString());
+			s.AppendLine(line);
+		} while (!line.StartsWith("objects:") && !line.StartsWith("no ") && !line.StartsWith("unknown"));
+		return s.ToString();
+	}
+
+	public void Dispose() { if (!process.HasExited) process.Kill(); }
+}
+
+/// <summary>A match on one machine: instance A hosts room "dojo" in its own process, instance B joins it here.</summary>
+public sealed class Match : IDisposable
+{
+	public readonly Instance host;
+	public readonly Runner game;
+
+	public Match(string[] hostPrefs, params string[] prefs)
+	{
+		Environment.SetEnvironmentVariable("MASTERSERVER_FILE", Path.GetTempFileName());
+		host = new Instance("8", Join(hostPrefs, "conncetionMode int 1", "Location string dojo"));
+		MasterServer.RequestHostList("roomName");
+		game = Play.Start("8", Join(prefs, "conncetionMode int 2", "HostData int 0"));
+	}
+
+	static string[] Join(string[] a, params string[] b) { var all = new string[a.Length + b.Length]; a.CopyTo(all, 0); b.CopyTo(all, a.Length); return all; }
+
+	/// <summary>A command on each side at the same time: the host's screen and the joiner's.</summary>
+	public (string a, string b) Both(string hostCommand, string command)
+	{
+		Task<string> a = host.Run(hostCommand);
+		string b = game.Run(command);
+		return (a.GetAwaiter().GetResult(), b);
+	}
+
+	/// <summary>The same command on both sides.</summary>
+	public (string a, string b) Both(string command) { return Both(command, command); }
+
+	public static int Count(string screen, string text) { return Regex.Matches(screen, Regex.Escape(text)).Count; }
+
+	public static HostData[] Hosts() { MasterServer.RequestHostList("roomName"); return MasterServer.PollHostList(); }
+
+	public void Dispose() { Network.Disconnect(); host.Dispose(); }
+}
+
+public class VSTests
+{
+	static readonly string[] Weak = { "playerLevel int 1" }, Strong = { "playerLevel int 50", "playerSTRLv int 50" };
+
+	[Fact]
+	public void AListedRoomWithOnePlayerIsJoinedAndAFullOneRefused()
+	{
+		using var match = new Match(Weak, Weak);
+		Assert.Equal(1, MasterServer.PollHostList()[0].connectedPlayers);
+		var (a, b) = match.Both("wait 1");
+		Assert.Contains("Player2", a);
+		Assert.Contains("Player1", b);
+		Assert.True(Network.isClient);
+		HostData room = Assert.Single(Match.Hosts());
+		Assert.Equal(("dojo", 2), (room.gameName, room.connectedPlayers));
+		Runner third = Play.Start("8", "conncetionMode int 2", "HostData int 0");
+		Assert.StartsWith("scene: 1 gameWorld", third.Run("wait 0.1"));
+		Assert.Equal(2, Match.Hosts()[0].connectedPlayers);
+	}
+
+	[Fact]
+	public void AMatchRunsUntilOneSideIsOutWithTheLoseAndWinScreens()
+	{
+		using var match = new Match(Strong, Weak);
+		var (a, b) = match.Both("wait 1");
+		Assert.Equal(2, Match.Count(a + b, "readyText: Ready"));
+		Assert.Contains("LVText: 50", b);
+		Assert.Contains("HPText: 12000 / 12000", b);
+		(a, b) = match.Both("wait 3");
+		Assert.Contains("button \"swingAttack\"", a);
+		Assert.Contains("button \"counterattack\"", b);
+		(a, b) = match.Both("press swingAttack", "wait 0.1");
+		(a, b) = match.Both("wait 15.5");
+		Assert.Equal(3, Play.Find<VSGameLogic>("GameLogic").player2AttackMode);
+		Assert.Contains("panel1(Clone)", a);
+		match.Both("drag panel1(Clone) panel2(Clone)", "wait 0.2");
+		match.Both("wait 0.3");
+		match.Both("drag panel1(Clone) panel2(Clone)", "wait 0.2");
+		match.Both("wait 0.3");
+		match.Both("drag panel1(Clone) GameLogic", "wait 0.2");
+		for (int i = 0; i < 400 && GameObject.Find("hitText(Clone)") == null; i++) match.game.Frames(1);
+		Assert.Equal(" -1364", Play.Find<TextMesh>("hitText(Clone)").text);
+		(a, b) = match.Both("wait 3");
+		Assert.Equal(2, Match.Count(a + b, "HPText: 0 / 2200"));
+		Assert.Contains("loseGameTop", b);
+		Assert.DoesNotContain("winGameTop", b);
+		Assert.Contains("winGameTop", a);
+		Assert.DoesNotContain("loseGameTop", a);
+		Assert.Empty(Match.Hosts());
+	}
+
+	[Fact]
+	public void ExitLeavesTheMatchAndTheRoomAndTheOtherSideWins()
+	{
+		using var match = new Match(Weak, Weak);
+		var (a, b) = match.Both("wait 1");
+		a = match.host.Run("click backBtn").Result;
+		Assert.Contains("button \"Continue\"", a);
+		a = match.host.Run("press Exit").Result;
+		Assert.StartsWith("scene: 1 gameWorld", a);
+		b = match.game.Run("wait 0.2");
+		Assert.Contains("winGameTop", b);
+		Assert.False(Network.isClient);
+		Assert.Empty(Match.Hosts());
+	}
+
+	[Fact]
+	public void BothSidesResolveARoundAlikeAndTheDamageReachesBoth()
+	{
+		using var match = new Match(Weak, Weak);
+		match.Both("wait 4");
+		// Both swing, one combo each: each side takes 320 - 236 = 84, seen on both screens.
+		match.Both("press swingAttack");
+		match.Both("wait 0.5");
+		match.Both("drag panel1(Clone) panel2(Clone)");
+		match.Both("wait 0.5");
+		match.Both("drag panel1(Clone) GameLogic");
+		var (a, b) = match.Both("wait 8");
+		Assert.Equal(4, Match.Count(a + b, "HPText: 2116 / 2200"));
+		Assert.Equal((1, 1), (Match.Count(a, "VSModeSelect(Clone)"), Match.Count(b, "VSModeSelect(Clone)")));
+		// A counter against a swing of one combo: the counter strikes back once, the swinger takes 84.
+		match.Both("press swingAttack", "press counterattack");
+		match.Both("wait 0.5");
+		match.Both("drag panel1(Clone) panel2(Clone)", "wait 0.1");
+		match.Both("wait 0.5");
+		match.Both("drag panel1(Clone) GameLogic", "wait 0.1");
+		(a, b) = match.Both("wait 8");
+		Assert.Equal(2, Match.Count(a + b, "HPText: 2032 / 2200"));
+		Assert.Equal(2, Match.Count(a + b, "HPText: 2116 / 2200"));
+		Assert.Equal((1, 1), (Match.Count(a, "VSModeSelect(Clone)"), Match.Count(b, "VSModeSelect(Clone)")));
+	}
+
+	[Fact]
+	public void NoPickBeforeTheSelectionTimerRunsOutIsNoMove()
+	{
+		using var match = new Match(Weak, Weak);
+		match.Both("wait 4");
+		var (a, b) = match.Both("wait 15.5");
+		VSGameLogic logic = Play.Find<VSGameLogic>("GameLogic");
+		Assert.Equal((3, 3), (logic.player1AttackMode, logic.player2AttackMode));
+		Assert.DoesNotContain("VSModeSelect(Clone)", a + b);
+		(a, b) = match.Both("wait 5");
+		Assert.Equal(4, Match.Count(a + b, "HPText: 2200 / 2200"));
+		Assert.Equal((1, 1), (Match.Count(a, "VSModeSelect(Clone)"), Match.Count(b, "VSModeSelect(Clone)")));
+	}
+}
