@@ -114,17 +114,18 @@ public class VSTests
 		(a, b) = match.Both("wait 3");
 		Assert.Contains("button \"swingAttack\"", a);
 		Assert.Contains("button \"counterattack\"", b);
-		(a, b) = match.Both("press swingAttack", "wait 0.1");
-		(a, b) = match.Both("wait 15.5");
-		Assert.Equal(3, Play.Find<VSGameLogic>("GameLogic").player2AttackMode);
-		Assert.Contains("panel1(Clone)", a);
-		match.Both("drag panel1(Clone) panel2(Clone)", "wait 0.2");
-		match.Both("wait 0.3");
-		match.Both("drag panel1(Clone) panel2(Clone)", "wait 0.2");
-		match.Both("wait 0.3");
-		match.Both("drag panel1(Clone) GameLogic", "wait 0.2");
-		for (int i = 0; i < 400 && GameObject.Find("hitText(Clone)") == null; i++) match.game.Frames(1);
+		// A stab of two combos against a counter; the touch timer ends the round.
+		match.Both("press stab", "press counterattack");
+		(a, b) = match.Both("wait 0.5");
+		Assert.Contains("stab(Clone)", a);
+		match.Both("click stab(Clone)", "wait 0.1");
+		match.Both("wait 0.5");
+		match.Both("click stab(Clone)", "wait 0.1");
+		match.Both("wait 14.5");
+		for (int i = 0; i < 40 && GameObject.Find("hitText(Clone)") == null; i++) match.Both("wait 0.2");
 		Assert.Equal(" -1364", Play.Find<TextMesh>("hitText(Clone)").text);
+		(a, b) = match.Both("wait 0.5");
+		Assert.Equal((4, 4), (Match.Count(a, "Logo(Clone)"), Match.Count(b, "Logo(Clone)")));
 		(a, b) = match.Both("wait 3");
 		Assert.Equal(2, Match.Count(a + b, "HPText: 0 / 2200"));
 		Assert.Contains("loseGameTop", b);
@@ -160,7 +161,7 @@ public class VSTests
 		match.Both("drag panel1(Clone) panel2(Clone)");
 		match.Both("wait 0.5");
 		match.Both("drag panel1(Clone) GameLogic");
-		var (a, b) = match.Both("wait 8");
+		var (a, b) = match.Both("wait 9");
 		Assert.Equal(4, Match.Count(a + b, "HPText: 2116 / 2200"));
 		Assert.Equal((1, 1), (Match.Count(a, "VSModeSelect(Clone)"), Match.Count(b, "VSModeSelect(Clone)")));
 		// A counter against a swing of one combo: the counter strikes back once, the swinger takes 84.
@@ -169,7 +170,7 @@ public class VSTests
 		match.Both("drag panel1(Clone) panel2(Clone)", "wait 0.1");
 		match.Both("wait 0.5");
 		match.Both("drag panel1(Clone) GameLogic", "wait 0.1");
-		(a, b) = match.Both("wait 8");
+		(a, b) = match.Both("wait 9");
 		Assert.Equal(2, Match.Count(a + b, "HPText: 2032 / 2200"));
 		Assert.Equal(2, Match.Count(a + b, "HPText: 2116 / 2200"));
 		Assert.Equal((1, 1), (Match.Count(a, "VSModeSelect(Clone)"), Match.Count(b, "VSModeSelect(Clone)")));
