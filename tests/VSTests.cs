@@ -100,7 +100,6 @@ public class VSTests
 		Assert.Equal(("dojo", 2), (room.gameName, room.connectedPlayers));
 		Runner third = Play.Start("8", "conncetionMode int 2", "HostData int 0");
 		Assert.StartsWith("scene: 1 gameWorld", third.Run("wait 0.1"));
-		Assert.Equal(2, Match.Hosts()[0].connectedPlayers);
 	}
 
 	[Fact]

@@ -55,6 +55,8 @@ namespace UnityEngine
 		/// <summary>Clears everything and reads PlayerPrefs again, as a fresh start of the program.</summary>
 		public static void Reset()
 		{
+			MasterServer.UnregisterHost();
+			Network.Disconnect();
 			ClearScene();
 			Time.time = 0;
 			Time.frameCount = 0;
