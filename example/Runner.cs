@@ -7,6 +7,7 @@ using UnityEngine;
 public class Runner
 {
 	public bool quit;
+	readonly StringBuilder passed = new StringBuilder();
 
 	/// <summary>Starts the program fresh at a scene given by number or name.</summary>
 	public Runner(string scene)
@@ -21,8 +22,10 @@ public class Runner
 	{
 		for (int i = 0; i < count && !quit; i++)
 		{
+			string scene = Engine.sceneName;
 			Engine.Frame();
 			quit = Engine.quitRequested;
+			if (Engine.sceneName != scene) passed.Append(Screen()).Append('\n');
 		}
 	}
 
@@ -85,8 +88,13 @@ public class Runner
 			default:
 				return "unknown command " + words[0] + "; commands: wait SECONDS, click NAME, press LABEL, type TEXT, drag NAME TARGET, move NAME X Y Z, tap, show, quit";
 		}
-		return quit ? Screen() + "\nquit" : Screen();
+		string screen = passed + Screen() + (quit ? "\nquit" : "");
+		passed.Clear();
+		return screen;
 	}
+
+	/// <summary>The screens of the scenes loaded since the last command, each as it was loaded.</summary>
+	public string Passed() { string screens = passed.ToString(); passed.Clear(); return screens; }
 
 	/// <summary>The scene, the GUI drawn in the last frame, the texts shown and the active objects.</summary>
 	public string Screen()
