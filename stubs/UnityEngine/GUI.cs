@@ -90,13 +90,28 @@ namespace UnityEngine
 			return text;
 		}
 
+		static readonly List<(int id, Rect placed, WindowFunction func, GUISkin skin)> windows = new List<(int, Rect, WindowFunction, GUISkin)>();
+
+		/// <summary>As in the engine, the window's function runs after the OnGUI that drew it returns, with the skin of that moment.</summary>
 		public static Rect Window(int id, Rect rect, WindowFunction func, string text)
 		{
-			Rect placed = Record("window", rect, text);
-			offsets.Push(new Vector2(placed.x, placed.y));
-			func(id);
-			offsets.Pop();
+			windows.Add((id, Record("window", rect, text), func, skin));
 			return rect;
+		}
+
+		internal static void EndWindows()
+		{
+			foreach (var w in windows.ToArray())
+			{
+				GUISkin before = skin;
+				skin = w.skin;
+				offsets.Push(new Vector2(w.placed.x, w.placed.y));
+				try { w.func(w.id); }
+				catch (System.Exception ex) { System.Console.WriteLine("Exception in " + w.func.Method.DeclaringType.Name + "." + w.func.Method.Name + ": " + ex); }
+				offsets.Pop();
+				skin = before;
+			}
+			windows.Clear();
 		}
 
 		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect)
