@@ -193,9 +193,9 @@ public class winGame : MonoBehaviour {
 				if(!levelUp){
 					
 					deltaExpBarEnd = true;
-					// Skipping the bar adds the whole gained width to the current width in one
+					// Skipping the bar adds the width still to add to the current width in one
 					// step.
-					float baseExpBarWidth = expBarObject.guiTexture.pixelInset.width + expBarEachExpWidth * getExp;
+					float baseExpBarWidth = expBarObject.guiTexture.pixelInset.width + getExpWidth;
 					Rect expBarInset = expBarObject.guiTexture.pixelInset;
 					expBarInset.width = baseExpBarWidth;
 					expBarObject.guiTexture.pixelInset = expBarInset;
