@@ -46,7 +46,10 @@ public class Runner
 				Frames(2);
 				break;
 			case "press":
-				GUICall button = GUI.calls.FindLast(c => c.kind == "button" && c.text == rest);
+				int hash = rest.LastIndexOf(" #"), nth = 0;
+				if (hash > 0 && int.TryParse(rest.Substring(hash + 2), out nth)) rest = rest.Substring(0, hash);
+				var buttons = GUI.calls.FindAll(c => c.kind == "button" && c.text == rest);
+				GUICall button = nth > 0 ? (nth <= buttons.Count ? buttons[nth - 1] : null) : buttons.Count > 0 ? buttons[buttons.Count - 1] : null;
 				if (button == null) return "no button " + rest;
 				GUI.Click(new Vector2(button.rect.x + button.rect.width / 2, button.rect.y + button.rect.height / 2));
 				Frames(2);
@@ -86,7 +89,7 @@ public class Runner
 				quit = true;
 				return "bye";
 			default:
-				return "unknown command " + words[0] + "; commands: wait SECONDS, click NAME, press LABEL, type TEXT, drag NAME TARGET, move NAME X Y Z, tap, show, quit";
+				return "unknown command " + words[0] + "; commands: wait SECONDS, click NAME, press LABEL [#N], type TEXT, drag NAME TARGET, move NAME X Y Z, tap, show, quit";
 		}
 		string screen = passed + Screen() + (quit ? "\nquit" : "");
 		passed.Clear();

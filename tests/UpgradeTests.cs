@@ -10,15 +10,6 @@ public class UpgradeTests
 			"playerDEXLv int " + dex, "playerAGILv int " + agi, "abilityPoint int " + points);
 	}
 
-	/// <summary>Presses the i-th button drawn with that skin ("press" takes the last one).</summary>
-	static string Press(Runner game, string skin, int i)
-	{
-		Rect r = GUI.calls.FindAll(c => c.text == skin)[i].rect;
-		GUI.Click(new Vector2(r.x + r.width / 2, r.y + r.height / 2));
-		game.Frames(2);
-		return game.Run("show");
-	}
-
 	[Fact]
 	public void PointsAreSpentTakenBackConfirmedAndReset()
 	{
@@ -57,13 +48,13 @@ public class UpgradeTests
 	public void PlusIsRefusedAtZeroPointsAndMinusTakesBackOnlyUnconfirmedPoints(int row, string stat, string preview)
 	{
 		Runner game = Upgrade(10, 2, 2, 2, 2, 1);
-		Press(game, "up", row);
-		string screen = Press(game, "up", row);
+		game.Run("press up #" + (row + 1));
+		string screen = game.Run("press up #" + (row + 1));
 		Assert.Contains("attributePoints: 0\n", screen);
 		Assert.Contains(stat + "Lv: 3\n", screen);
 		Assert.Contains("up" + stat + "ValueText(Clone): " + preview + "\n", screen);
-		Press(game, "down", row);
-		screen = Press(game, "down", row);
+		game.Run("press down #" + (row + 1));
+		screen = game.Run("press down #" + (row + 1));
 		Assert.Contains("attributePoints: 1\n", screen);
 		Assert.Contains(stat + "Lv: 2\n", screen);
 		Assert.DoesNotContain("ValueText", screen);
