@@ -391,11 +391,12 @@ public class enemyController : MonoBehaviour
     }
 
     /// <summary>
-    /// A foe attack that misses plays its animation and sound but deals no damage. Mode 3 only
-    /// waits, then ends the turn.
+    /// A foe attack that misses plays its animation and sound but deals no damage: its damageArray
+    /// becomes {-1}, so the strike back in getDamage only ends the turn. Mode 3 only waits.
     /// </summary>
     public IEnumerator attackUnsuccessful(int inAttackMode, int incombo)
     {
+        damageArray = new int[] { -1 };
 
         Vector3 swingSoundBoxSpawnTransform = new Vector3(ninjaModelHitGameObject.transform.position.x,
             0, ninjaModelHitGameObject.transform.position.z);
@@ -431,10 +432,6 @@ public class enemyController : MonoBehaviour
         {
             
         }
-
-        playerController playerControllerScript = (playerController)
-            playerGameObject.GetComponent(typeof(playerController));
-        playerControllerScript.checkGameOver();
 
         yield return new WaitForSeconds(1f);
 

@@ -4,7 +4,7 @@ using System.Collections;
 public partial class playerController:MonoBehaviour{
 	/// <summary>
 	/// Failed attack: defend, then pull back toward a point in front of the enemy, nearer for
-	/// higher combo (0.1 per hit along z).
+	/// higher combo (0.1 per hit along z), then hand the enemy its turn with a zero-damage list.
 	/// </summary>
 	public IEnumerator attackUnsuccessful(int inAttackMode,int inCombo){
 		animation.Play(DefenseClip.name);
@@ -32,5 +32,6 @@ public partial class playerController:MonoBehaviour{
 		//返回點
 		transform.position = Vector3.Lerp(transform.position,enemyPosition, time);
 		yield return new WaitForSeconds(1.0f);
+		StartCoroutine(((enemyController)enemyGameObject.GetComponent(typeof(enemyController))).getDamage(new int[]{0}));
 	}
 }

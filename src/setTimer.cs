@@ -31,12 +31,13 @@ public class setTimer : MonoBehaviour
 			timer_f =  timer_f - Time.deltaTime;
 			timer_i =  Mathf.FloorToInt(timer_f);
 		}
-		// timer_i reaches -1 only after timer_f drops below zero, and from then on nextNum is set
-		// to -1 every frame.
+		// timer_i reaches -1 only after timer_f drops below zero; nextNum is then set to -1 once, as
+		// the timer goes with it.
 		if(timer_i <= -1){
 			GameObject obj =  GameObject.Find("GameLogic");
 			gameLogic script=  (gameLogic) obj.GetComponent(typeof(gameLogic));
 			script.nextNum =  -1;
+			Destroy(gameObject);
 		}
 	}
 	
