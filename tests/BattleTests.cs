@@ -152,4 +152,96 @@ public class BattleTests
 		game.Run("click backBtn");
 		Assert.StartsWith("scene: 1 gameWorld", game.Run("press Exit"));
 	}
+
+	[Fact]
+	public void TheEnemyFavoursItsStrongMoves()
+	{
+		Runner game = Play.Start("3");
+		Next(game);
+		BattleModeSelect menu = Play.Find<BattleModeSelect>("battleModeSelect(Clone)");
+		enemyController enemy = Enemy();
+		// Strong swing, stab, counter, then the share of 1000 picks expected for modes 0, 1 and 2.
+		var cases = new (bool, bool, bool, int, int, int)[]
+		{
+			(true, false, false, 800, 100, 100), (false, true, false, 100, 800, 100), (false, false, true, 100, 100, 800),
+			(true, true, false, 400, 400, 200), (true, false, true, 400, 200, 400), (false, true, true, 200, 400, 400),
+			(true, true, true, 333, 333, 333),
+		};
+		foreach (var (swing, stabbing, counter, m0, m1, m2) in cases)
+		{
+			enemy.strengthSwingAttack = swing; enemy.strengthStab = stabbing; enemy.strengthCounterAttack = counter;
+			var picks = new int[3];
+			for (int i = 0; i < 1000; i++)
+			{
+				menu.RandomEnemyAttackMode();
+				picks[Play.Find<gameLogic>("GameLogic").enemyAttackMode]++;
+			}
+			Assert.InRange(picks[0], m0 - 60, m0 + 60);
+			Assert.InRange(picks[1], m1 - 60, m1 + 60);
+			Assert.InRange(picks[2], m2 - 60, m2 + 60);
+		}
+	}
+
+	[Fact]
+	public void DamageIsLoweredByDexAndAgilityCanDodge()
+	{
+		Runner game = Play.Start("3");
+		playerController player = Play.Find<playerController>("player");
+		HPController bar = Play.Find<HPController>("playerHPBar");
+		Next(game);
+		Object.Destroy(GameObject.Find("battleModeSelect(Clone)"));
+		// DEX 220: a hit of 500 takes 280, a hit at or below DEX takes 1; AGI 300 never dodges.
+		player.StartCoroutine(player.getDamage(new[] { 500, 220 }));
+		string s = game.Run("wait 0.3");
+		Assert.Contains("hitText(Clone):  -280", s);
+		Assert.Contains("hitText(Clone):  -1", s);
+		Assert.Equal(2000 - 280 - 1, player.VIT);
+		Assert.True(bar.gameObject.guiTexture.pixelInset.width < 384);
+		Next(game);
+		Object.Destroy(GameObject.Find("battleModeSelect(Clone)"));
+		// AGI 3120 makes AGI/13 times any roll of 1 to 10 reach 240: every hit misses.
+		player.AGI = 3120;
+		player.StartCoroutine(player.getDamage(new[] { 5000, 5000 }));
+		Assert.Contains("hitText(Clone): Miss", game.Run("wait 0.3"));
+		Next(game);
+		Assert.Equal(1719, player.VIT);
+		// A hit past the remaining VIT leaves 0, not less.
+		player.AGI = 300;
+		Object.Destroy(GameObject.Find("battleModeSelect(Clone)"));
+		player.StartCoroutine(player.getDamage(new[] { 5000 }));
+		Assert.Contains("gameOverTop(Clone)", Next(game));
+		Assert.Equal(0, player.VIT);
+	}
+
+	[Fact]
+	public void TheRulesResolveEachPairOfMovesOnce()
+	{
+		Runner game = Play.Start("3");
+		gameLogic logic = Play.Find<gameLogic>("GameLogic");
+		playerController player = Play.Find<playerController>("player");
+		enemyController enemy = Enemy();
+		player.VIT = enemy.VIT = 100000;
+		// Player move, enemy move, combo, then whether each side's move succeeds.
+		var cases = new (int, int, int, bool, bool)[]
+		{
+			(0, 0, 0, false, true), (0, 0, 2, true, true), (0, 1, 0, false, true), (0, 1, 2, true, false),
+			(0, 2, 0, false, false), (0, 2, 2, false, true), (1, 0, 2, false, true), (1, 1, 0, false, true),
+			(1, 1, 2, true, true), (1, 2, 0, false, true), (1, 2, 2, true, false), (2, 0, 0, true, false),
+			(2, 1, 0, false, true), (2, 2, 0, false, false),
+		};
+		foreach (var (p, e, combo, playerWins, enemyWins) in cases)
+		{
+			Next(game);
+			Object.Destroy(GameObject.Find("battleModeSelect(Clone)"));
+			int playerVIT = player.VIT, enemyVIT = enemy.VIT;
+			logic.playerAttackMode = p; logic.enemyAttackMode = e; logic.combo = combo; logic.nextNum = -1;
+			string s = game.Run("wait 0.1");
+			Assert.Contains(playerWins ? "playerSuccessfulLogo(Clone)" : "playerUnsuccessfulLogo(Clone)", s);
+			Assert.Contains(enemyWins ? "enemySuccessfulLogo(Clone)" : "enemyUnsuccessfulLogo(Clone)", s);
+			s = Next(game);
+			Assert.Equal(1, Count(s, "battleModeSelect(Clone)"));
+			Assert.Equal(playerWins, enemy.VIT < enemyVIT);
+			Assert.Equal(enemyWins, player.VIT < playerVIT);
+		}
+	}
 }
