@@ -13,7 +13,7 @@ public static partial class Scenes
 
 		// Prefabs: sound boxes, effects, texts, panels, banners and screens.
 		GameObject SoundBox(string name) { GameObject g = Sound(name); Add<soundDestroy>(g); return Prefab(g); }
-		GameObject Gui(string name, string tag = "Untagged") { GameObject g = Obj(name, 0.5f, 0.5f, 0, tag); Add<GUITexture>(g).texture = Texture(name); return g; }
+		GameObject Gui(string name) { GameObject g = Obj(name, 0.5f, 0.5f); Add<GUITexture>(g).texture = Texture(name); return g; }
 		GameObject TimerBar(string name)
 		{
 			GameObject g = Gui(name);
