@@ -72,6 +72,7 @@ public static partial class Scenes
 		GameObject comboText = Obj("comboText");
 		Add<TextMesh>(comboText);
 		Add<comboTextController>(comboText).speed = 10;
+		Add<comboEffectObject>(comboText).comboEffectTexturePrefab = Prefab(Obj("comboEffect")).transform;
 
 		GameObject menu = Obj("battleModeSelect");
 		BattleModeSelect select = Add<BattleModeSelect>(menu);
