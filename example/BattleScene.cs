@@ -72,7 +72,9 @@ public static partial class Scenes
 		GameObject comboText = Obj("comboText");
 		Add<TextMesh>(comboText);
 		Add<comboTextController>(comboText).speed = 10;
-		Add<comboEffectObject>(comboText).comboEffectTexturePrefab = Prefab(Obj("comboEffect")).transform;
+		GameObject comboEffect = Obj("comboEffect");
+		Add<deadParticle>(comboEffect);
+		Add<comboEffectObject>(comboText).comboEffectTexturePrefab = Prefab(comboEffect).transform;
 
 		GameObject menu = Obj("battleModeSelect");
 		BattleModeSelect select = Add<BattleModeSelect>(menu);
