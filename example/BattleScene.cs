@@ -137,11 +137,9 @@ public static partial class Scenes
 		playerHP.playerGameObject = player; playerHP.characterID = 1;
 		playerHP.x = -0.45f; playerHP.y = 0.4f; playerHP.width = 0.3f; playerHP.height = 0.03f;
 		pc.playerHPBarGameObject = playerBar;
-		playerHPText pht = Add<playerHPText>(Obj("playerHPText"));
-		Add<GUIText>(pht.gameObject);
+		playerHPText pht = Add<playerHPText>(Text("playerHPText"));
 		pht.playerGameObject = player; pht.fontSize = 0.04f; pht.x = 0.05f; pht.y = 0.85f;
-		GameObject lv = Obj("playerLV");
-		Add<GUIText>(lv);
+		GameObject lv = Text("playerLV");
 		Add<playerLVBattleText>(lv).playerObject = player;
 
 		// Two enemies, each woken at its waypoint; the second is the boss.

@@ -10,7 +10,6 @@ public static partial class Scenes
 		Add<AudioSource>(g).clip = new AudioClip { name = "expCount" };
 		winGame w = Add<winGame>(g);
 		w.speed = 300; w.expBootsSpeed = 1; w.expTextSpeed = 300;
-		GameObject Text(string name) { GameObject t = Obj(name); Add<GUIText>(t); return t; }
 		w.ClearRoundsTextObject = Text("ClearRounds");
 		w.MaxComboTextObject = Text("MaxCombo");
 		w.BonusExperienceTextObject = Text("BonusExperience");

@@ -44,6 +44,14 @@ public static partial class Scenes
 	static AnimationClip Clip(string name) { return new AnimationClip { name = name }; }
 	static GUISkin Skin(string name) { return new GUISkin { name = name }; }
 
+	/// <summary>An object that shows a text.</summary>
+	static GameObject Text(string name)
+	{
+		GameObject g = Obj(name);
+		Add<GUIText>(g);
+		return g;
+	}
+
 	/// <summary>An object that only plays a sound (a blank clip).</summary>
 	static GameObject Sound(string name, bool prefab = false)
 	{

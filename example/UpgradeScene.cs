@@ -8,7 +8,6 @@ public static partial class Scenes
 		GameObject g = Obj("upgrade");
 		Add<abilityCalculate>(g);
 		upgradeController u = Add<upgradeController>(g);
-		GameObject Text(string name) { GameObject t = Obj(name); Add<GUIText>(t); return t; }
 		u.LVTextObject = Text("LV");
 		u.attributePointsTextObject = Text("attributePoints");
 		u.VITTextObject = Text("VIT");

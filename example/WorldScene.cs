@@ -17,10 +17,9 @@ public static partial class Scenes
 		info.playerObject = player;
 		info.joystickObject = joystick;
 		info.joystick2Object = joystick2;
-		info.lvTextObject = Obj("lvText");
-		info.hpTextObject = Obj("hpText");
-		info.expTextObject = Obj("expText");
-		Add<GUIText>(info.lvTextObject); Add<GUIText>(info.hpTextObject); Add<GUIText>(info.expTextObject);
+		info.lvTextObject = Text("lvText");
+		info.hpTextObject = Text("hpText");
+		info.expTextObject = Text("expText");
 		info.expBarObject = Obj("expBar", 0.1f, 0.9f);
 		Add<GUITexture>(info.expBarObject).pixelInset = new Rect(0, 0, 0, 16);
 		info.skin = Skin("tutorial");
