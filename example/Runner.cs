@@ -7,6 +7,7 @@ using UnityEngine;
 public class Runner
 {
 	public bool quit;
+	readonly StringBuilder passed = new StringBuilder();
 
 	/// <summary>Starts the program fresh at a scene given by number or name.</summary>
 	public Runner(string scene)
@@ -21,8 +22,10 @@ public class Runner
 	{
 		for (int i = 0; i < count && !quit; i++)
 		{
+			string scene = Engine.sceneName;
 			Engine.Frame();
 			quit = Engine.quitRequested;
+			if (Engine.sceneName != scene) passed.Append(Screen()).Append('\n');
 		}
 	}
 
@@ -43,7 +46,10 @@ public class Runner
 				Frames(2);
 				break;
 			case "press":
-				GUICall button = GUI.calls.FindLast(c => c.kind == "button" && c.text == rest);
+				int hash = rest.LastIndexOf(" #"), nth = 0;
+				if (hash > 0 && int.TryParse(rest.Substring(hash + 2), out nth)) rest = rest.Substring(0, hash);
+				var buttons = GUI.calls.FindAll(c => c.kind == "button" && c.text == rest);
+				GUICall button = nth > 0 ? (nth <= buttons.Count ? buttons[nth - 1] : null) : buttons.Count > 0 ? buttons[buttons.Count - 1] : null;
 				if (button == null) return "no button " + rest;
 				GUI.Click(new Vector2(button.rect.x + button.rect.width / 2, button.rect.y + button.rect.height / 2));
 				Frames(2);
@@ -83,10 +89,15 @@ public class Runner
 				quit = true;
 				return "bye";
 			default:
-				return "unknown command " + words[0] + "; commands: wait SECONDS, click NAME, press LABEL, type TEXT, drag NAME TARGET, move NAME X Y Z, tap, show, quit";
+				return "unknown command " + words[0] + "; commands: wait SECONDS, click NAME, press LABEL [#N], type TEXT, drag NAME TARGET, move NAME X Y Z, tap, show, quit";
 		}
-		return quit ? Screen() + "\nquit" : Screen();
+		string screen = passed + Screen() + (quit ? "\nquit" : "");
+		passed.Clear();
+		return screen;
 	}
+
+	/// <summary>The screens of the scenes loaded since the last command, each as it was loaded.</summary>
+	public string Passed() { string screens = passed.ToString(); passed.Clear(); return screens; }
 
 	/// <summary>The scene, the GUI drawn in the last frame, the texts shown and the active objects.</summary>
 	public string Screen()
