@@ -24,13 +24,13 @@ public sealed class Instance : IDisposable
 		process = Process.Start(info);
 		process.OutputDataReceived += (s, e) => { if (e.Data != null) lines.Add(e.Data); };
 		process.BeginOutputReadLine();
-		first = Read();
+		first = Run("").GetAwaiter().GetResult();
 	}
 
-	/// <summary>Sends a command; the task ends with the screen printed after it.</summary>
+	/// <summary>Sends a command; the task ends with the screens printed after it (an unknown command "end" marks their end).</summary>
 	public Task<string> Run(string command)
 	{
-		process.StandardInput.WriteLine(command);
+		process.StandardInput.WriteLine(command + "\nend");
 		return Task.Run(Read);
 	}
 
@@ -38,29 +38,32 @@ public sealed class Instance : IDisposable
 	{
 		var s = new StringBuilder();
 		string line;
-		do
+		while (lines.TryTake(out line, 60000))
 		{
-			if (!lines.TryTake(out line, 60000)) throw new TimeoutException(s.ToString());
+			if (line.StartsWith("unknown command end;")) return s.ToString();
 			s.AppendLine(line);
-		} while (!line.StartsWith("objects:") && !line.StartsWith("no ") && !line.StartsWith("unknown"));
-		return s.ToString();
+		}
+		throw new TimeoutException(s.ToString());
 	}
 
 	public void Dispose() { if (!process.HasExited) process.Kill(); }
 }
 
-/// <summary>A match on one machine: instance A hosts room "dojo" in its own process, instance B joins it here.</summary>
+/// <summary>A match on one machine: instance A hosts room "dojo" in its own process, instance B joins it here from the world's lobby.</summary>
 public sealed class Match : IDisposable
 {
 	public readonly Instance host;
 	public readonly Runner game;
+	public readonly string lobby, joined;
 
 	public Match(string[] hostPrefs, params string[] prefs)
 	{
 		Environment.SetEnvironmentVariable("MASTERSERVER_FILE", Path.GetTempFileName());
 		host = new Instance("8", Join(hostPrefs, "conncetionMode int 1", "Location string dojo"));
-		MasterServer.RequestHostList("roomName");
-		game = Play.Start("8", Join(prefs, "conncetionMode int 2", "HostData int 0"));
+		game = Play.Start("1", prefs);
+		game.Run("click lobby");
+		lobby = game.Run("press refresh");
+		joined = game.Run("press dojo");
 	}
 
 	static string[] Join(string[] a, params string[] b) { var all = new string[a.Length + b.Length]; a.CopyTo(all, 0); b.CopyTo(all, a.Length); return all; }
@@ -88,18 +91,23 @@ public class VSTests
 	static readonly string[] Weak = { "playerLevel int 1" }, Strong = { "playerLevel int 50", "playerSTRLv int 50" };
 
 	[Fact]
-	public void AListedRoomWithOnePlayerIsJoinedAndAFullOneRefused()
+	public void TheLobbyJoinsAListedRoomWithOnePlayerAndRefusesItFull()
 	{
 		using var match = new Match(Weak, Weak);
-		Assert.Equal(1, MasterServer.PollHostList()[0].connectedPlayers);
+		Assert.Contains("label \"1/2\"", match.lobby);
+		Assert.StartsWith("scene: 8 VS", match.joined);
+		Assert.Equal((2, 0), (PlayerPrefs.GetInt("conncetionMode"), PlayerPrefs.GetInt("HostData")));
 		var (a, b) = match.Both("wait 1");
 		Assert.Contains("Player2", a);
 		Assert.Contains("Player1", b);
 		Assert.True(Network.isClient);
-		HostData room = Assert.Single(Match.Hosts());
-		Assert.Equal(("dojo", 2), (room.gameName, room.connectedPlayers));
-		Runner third = Play.Start("8", "conncetionMode int 2", "HostData int 0");
-		Assert.StartsWith("scene: 1 gameWorld", third.Run("wait 0.1"));
+		using var third = new Instance("1", Weak);
+		third.Run("click lobby").Wait();
+		string screen = third.Run("press refresh").Result;
+		Assert.Contains("label \"2/2\"", screen);
+		Assert.Contains("button \"dojo\"", screen);
+		Assert.StartsWith("scene: 1 gameWorld", third.Run("press dojo").Result);
+		Assert.Equal(2, Match.Hosts()[0].connectedPlayers);
 	}
 
 	[Fact]
