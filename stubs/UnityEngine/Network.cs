@@ -61,7 +61,7 @@ namespace UnityEngine
 		internal static TcpClient link;
 		static TcpListener listener;
 		static StreamWriter writer;
-		static bool initialized;
+		static bool initialized, welcomed;
 		static int lastId;
 		static readonly List<string> buffer = new List<string>();
 		static readonly ConcurrentQueue<(TcpClient from, string line)> inbox = new ConcurrentQueue<(TcpClient, string)>();
@@ -90,6 +90,7 @@ namespace UnityEngine
 			try { c.Connect(host.ip, host.port); }
 			catch (SocketException e) { Debug.Log("Connect failed: " + e.Message); c.Close(); return NetworkConnectionError.ConnectionFailed; }
 			isClient = true;
+			welcomed = false;
 			lastId = 100000;
 			Open(c);
 			Hook();
@@ -192,7 +193,7 @@ namespace UnityEngine
 			if (isServer && listener != null && listener.Pending())
 			{
 				TcpClient c = listener.AcceptTcpClient();
-				if (link != null) c.Close();
+				if (link != null) c.Close(); // one peer: the match is for two
 				else
 				{
 					Open(c);
@@ -219,6 +220,7 @@ namespace UnityEngine
 					Call(int.Parse(f[1]), f[2], Array.ConvertAll(f[3..], Decode));
 					break;
 				case "W": // the host's buffered messages have come: connected
+					welcomed = true;
 					Broadcast("OnConnectedToServer");
 					Write("J");
 					break;
@@ -230,7 +232,13 @@ namespace UnityEngine
 					link = null;
 					writer = null;
 					if (isServer) { MasterServer.Update(); Broadcast("OnPlayerDisconnected", new NetworkPlayer()); }
-					else { isClient = false; Engine.beforeFrame -= Poll; Broadcast("OnDisconnectedFromServer", NetworkDisconnection.Disconnected); }
+					else
+					{
+						isClient = false;
+						Engine.beforeFrame -= Poll;
+						if (welcomed) Broadcast("OnDisconnectedFromServer", NetworkDisconnection.Disconnected);
+						else Debug.Log("Connect failed: the host takes no more players");
+					}
 					break;
 			}
 		}
