@@ -279,6 +279,8 @@ namespace UnityEngine
 
 		public static void RegisterHost(string gameType, string gameName, string comment)
 		{
+			// The lobby server drops a host whose program has ended.
+			if (registeredType == null) AppDomain.CurrentDomain.ProcessExit += (s, e) => UnregisterHost();
 			registeredType = gameType;
 			registered = new HostData { gameName = gameName, comment = comment, ip = "127.0.0.1", port = Network.port };
 			Update();
