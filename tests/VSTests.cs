@@ -46,7 +46,11 @@ public sealed class Instance : IDisposable
 		throw new TimeoutException(s.ToString());
 	}
 
-	public void Dispose() { if (!process.HasExited) process.Kill(); }
+	public void Dispose()
+	{
+		process.StandardInput.Close();
+		if (!process.WaitForExit(5000)) process.Kill();
+	}
 }
 
 /// <summary>A match on one machine: instance A hosts room "dojo" in its own process, instance B joins it here from the world's lobby.</summary>
@@ -79,11 +83,27 @@ public sealed class Match : IDisposable
 	/// <summary>The same command on both sides.</summary>
 	public (string a, string b) Both(string command) { return Both(command, command); }
 
+	/// <summary>Runs both sides 0.2 s at a time until the screens show what is looked for (at most 20 s).</summary>
+	public (string a, string b) Until(Func<string, string, bool> shown)
+	{
+		var screens = Both("show");
+		for (int i = 0; i < 100 && !shown(screens.a, screens.b); i++) screens = Both("wait 0.2");
+		return screens;
+	}
+
+	/// <summary>Until both sides show the mode menu (its selection timer has started).</summary>
+	public (string a, string b) Menus() { return Until((a, b) => a.Contains("selectionTimer(Clone)") && b.Contains("selectionTimer(Clone)")); }
+
 	public static int Count(string screen, string text) { return Regex.Matches(screen, Regex.Escape(text)).Count; }
 
 	public static HostData[] Hosts() { MasterServer.RequestHostList("roomName"); return MasterServer.PollHostList(); }
 
-	public void Dispose() { Network.Disconnect(); host.Dispose(); }
+	public void Dispose()
+	{
+		Network.Disconnect();
+		host.Dispose();
+		Environment.SetEnvironmentVariable("MASTERSERVER_FILE", null);
+	}
 }
 
 public class VSTests
@@ -118,18 +138,17 @@ public class VSTests
 		Assert.Equal(2, Match.Count(a + b, "readyText: Ready"));
 		Assert.Contains("LVText: 50", b);
 		Assert.Contains("HPText: 12000 / 12000", b);
-		(a, b) = match.Both("wait 3");
+		(a, b) = match.Menus();
 		Assert.Contains("button \"swingAttack\"", a);
 		Assert.Contains("button \"counterattack\"", b);
 		// A stab of two combos against a counter; the touch timer ends the round.
 		match.Both("press stab", "press counterattack");
-		(a, b) = match.Both("wait 0.5");
-		Assert.Contains("stab(Clone)", a);
+		match.Until((a, b) => a.Contains("stab(Clone)"));
 		match.Both("click stab(Clone)", "wait 0.1");
-		match.Both("wait 0.5");
+		match.Until((a, b) => a.Contains("stab(Clone)"));
 		match.Both("click stab(Clone)", "wait 0.1");
-		match.Both("wait 14.5");
-		for (int i = 0; i < 40 && GameObject.Find("hitText(Clone)") == null; i++) match.Both("wait 0.2");
+		match.Both("wait 14");
+		match.Until((a, b) => GameObject.Find("hitText(Clone)") != null);
 		Assert.Equal(" -1364", Play.Find<TextMesh>("hitText(Clone)").text);
 		(a, b) = match.Both("wait 0.5");
 		Assert.Equal((4, 4), (Match.Count(a, "Logo(Clone)"), Match.Count(b, "Logo(Clone)")));
@@ -161,23 +180,25 @@ public class VSTests
 	public void BothSidesResolveARoundAlikeAndTheDamageReachesBoth()
 	{
 		using var match = new Match(Weak, Weak);
-		match.Both("wait 4");
+		match.Menus();
 		// Both swing, one combo each: each side takes 320 - 236 = 84, seen on both screens.
 		match.Both("press swingAttack");
-		match.Both("wait 0.5");
+		match.Until((a, b) => a.Contains("panel1(Clone)") && b.Contains("panel1(Clone)"));
 		match.Both("drag panel1(Clone) panel2(Clone)");
-		match.Both("wait 0.5");
+		match.Until((a, b) => a.Contains("panel1(Clone)") && b.Contains("panel1(Clone)"));
 		match.Both("drag panel1(Clone) GameLogic");
-		var (a, b) = match.Both("wait 9");
+		match.Menus();
+		var (a, b) = match.Both("wait 1");
 		Assert.Equal(4, Match.Count(a + b, "HPText: 2116 / 2200"));
 		Assert.Equal((1, 1), (Match.Count(a, "VSModeSelect(Clone)"), Match.Count(b, "VSModeSelect(Clone)")));
 		// A counter against a swing of one combo: the counter strikes back once, the swinger takes 84.
 		match.Both("press swingAttack", "press counterattack");
-		match.Both("wait 0.5");
+		match.Until((a, b) => a.Contains("panel1(Clone)"));
 		match.Both("drag panel1(Clone) panel2(Clone)", "wait 0.1");
-		match.Both("wait 0.5");
+		match.Until((a, b) => a.Contains("panel1(Clone)"));
 		match.Both("drag panel1(Clone) GameLogic", "wait 0.1");
-		(a, b) = match.Both("wait 9");
+		match.Menus();
+		(a, b) = match.Both("wait 1");
 		Assert.Equal(2, Match.Count(a + b, "HPText: 2032 / 2200"));
 		Assert.Equal(2, Match.Count(a + b, "HPText: 2116 / 2200"));
 		Assert.Equal((1, 1), (Match.Count(a, "VSModeSelect(Clone)"), Match.Count(b, "VSModeSelect(Clone)")));
@@ -187,12 +208,13 @@ public class VSTests
 	public void NoPickBeforeTheSelectionTimerRunsOutIsNoMove()
 	{
 		using var match = new Match(Weak, Weak);
-		match.Both("wait 4");
+		match.Menus();
 		var (a, b) = match.Both("wait 15.5");
 		VSGameLogic logic = Play.Find<VSGameLogic>("GameLogic");
 		Assert.Equal((3, 3), (logic.player1AttackMode, logic.player2AttackMode));
 		Assert.DoesNotContain("VSModeSelect(Clone)", a + b);
-		(a, b) = match.Both("wait 5");
+		match.Menus();
+		(a, b) = match.Both("wait 1");
 		Assert.Equal(4, Match.Count(a + b, "HPText: 2200 / 2200"));
 		Assert.Equal((1, 1), (Match.Count(a, "VSModeSelect(Clone)"), Match.Count(b, "VSModeSelect(Clone)")));
 	}
