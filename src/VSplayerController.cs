@@ -949,7 +949,8 @@ public class VSplayerController : MonoBehaviour {
 		}else{
 			
 			gameLogicScript.creatPlayerModeTexture();
-			is1of2Fail = false;
+			((VSplayerController)player1Object.GetComponent(typeof(VSplayerController))).is1of2Fail = false;
+			((VSplayerController)player2Object.GetComponent(typeof(VSplayerController))).is1of2Fail = false;
 		}
 		
 		

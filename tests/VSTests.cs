@@ -181,12 +181,17 @@ public class VSTests
 	{
 		using var match = new Match(Weak, Weak);
 		match.Menus();
-		// Both swing, one combo each: each side takes 320 - 236 = 84, seen on both screens.
+		// A swing without a combo against a counter: both fail, nobody is hit.
+		match.Both("press swingAttack", "press counterattack");
+		match.Until((a, b) => a.Contains("panel1(Clone)"));
+		match.Both("drag panel1(Clone) player1Position", "wait 0.1");
+		match.Menus();
+		// Both swing, one combo each: each side takes 320 - 236 = 84, seen on both screens, and the next round starts once.
 		match.Both("press swingAttack");
 		match.Until((a, b) => a.Contains("panel1(Clone)") && b.Contains("panel1(Clone)"));
 		match.Both("drag panel1(Clone) panel2(Clone)");
 		match.Until((a, b) => a.Contains("panel1(Clone)") && b.Contains("panel1(Clone)"));
-		match.Both("drag panel1(Clone) GameLogic");
+		match.Both("drag panel1(Clone) player1Position");
 		match.Menus();
 		var (a, b) = match.Both("wait 1");
 		Assert.Equal(4, Match.Count(a + b, "HPText: 2116 / 2200"));
@@ -196,7 +201,7 @@ public class VSTests
 		match.Until((a, b) => a.Contains("panel1(Clone)"));
 		match.Both("drag panel1(Clone) panel2(Clone)", "wait 0.1");
 		match.Until((a, b) => a.Contains("panel1(Clone)"));
-		match.Both("drag panel1(Clone) GameLogic", "wait 0.1");
+		match.Both("drag panel1(Clone) player1Position", "wait 0.1");
 		match.Menus();
 		(a, b) = match.Both("wait 1");
 		Assert.Equal(2, Match.Count(a + b, "HPText: 2032 / 2200"));
