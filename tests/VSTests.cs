@@ -13,7 +13,6 @@ public sealed class Instance : IDisposable
 {
 	readonly Process process;
 	readonly BlockingCollection<string> lines = new BlockingCollection<string>();
-	public readonly string first;
 
 	public Instance(string scene, params string[] prefs)
 	{
@@ -24,7 +23,7 @@ public sealed class Instance : IDisposable
 		process = Process.Start(info);
 		process.OutputDataReceived += (s, e) => { if (e.Data != null) lines.Add(e.Data); };
 		process.BeginOutputReadLine();
-		first = Run("").GetAwaiter().GetResult();
+		Run("").Wait();
 	}
 
 	/// <summary>Sends a command; the task ends with the screens printed after it (an unknown command "end" marks their end).</summary>
@@ -195,6 +194,8 @@ public class VSTests
 		match.Menus();
 		var (a, b) = match.Both("wait 1");
 		Assert.Equal(4, Match.Count(a + b, "HPText: 2116 / 2200"));
+		// Both HP bars here lose 84 of 2200 of their 384 pixels.
+		Assert.Equal(new[] { true, true }, Engine.objects.FindAll(g => g.name == "playerHPBar").ConvertAll(g => Math.Abs(g.guiTexture.pixelInset.width - 369.3f) < 1.5f));
 		Assert.Equal((1, 1), (Match.Count(a, "VSModeSelect(Clone)"), Match.Count(b, "VSModeSelect(Clone)")));
 		// A counter against a swing of one combo: the counter strikes back once, the swinger takes 84.
 		match.Both("press swingAttack", "press counterattack");
