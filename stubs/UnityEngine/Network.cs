@@ -62,6 +62,7 @@ namespace UnityEngine
 		static TcpListener listener;
 		static StreamWriter writer;
 		static bool initialized, welcomed;
+		// View ids: the host's count from 1, a client's from 100001, so the two sides never give the same id.
 		static int lastId;
 		static readonly List<string> buffer = new List<string>();
 		static readonly ConcurrentQueue<(TcpClient from, string line)> inbox = new ConcurrentQueue<(TcpClient, string)>();
@@ -70,6 +71,7 @@ namespace UnityEngine
 
 		public static bool HavePublicAddress() { return false; }
 
+		/// <summary>Listens on 127.0.0.1 at the port, for one peer at a time; OnServerInitialized comes at the next frame.</summary>
 		public static NetworkConnectionError InitializeServer(int connections, int listenPort, bool useNat)
 		{
 			if (isServer || isClient) { Debug.Log("InitializeServer: already connected"); return NetworkConnectionError.AlreadyConnectedToAnotherServer; }
