@@ -292,7 +292,7 @@ namespace UnityEngine
 			}
 			coroutines.RemoveAll(c => c.done);
 			GUI.BeginFrame();
-			foreach (MonoBehaviour b in Behaviours()) { Send(b, "OnGUI"); GUI.EndWindows(); }
+			foreach (MonoBehaviour b in Behaviours()) if (b.started) { Send(b, "OnGUI"); GUI.EndWindows(); }
 			GUI.EndFrame();
 			foreach (Object o in destroyQueue.ToArray()) Remove(o);
 			destroyQueue.Clear();
