@@ -79,7 +79,7 @@ public static partial class Scenes
 		GameObject menu = Obj("battleModeSelect");
 		BattleModeSelect select = Add<BattleModeSelect>(menu);
 		select.selectSoundBox = selectSound;
-		select.SwingAttackSkin = Skin("swing"); select.StabSkin = Skin("stab"); select.CounterattackSkin = Skin("counter");
+		select.SwingAttackSkin = Skin("swingAttack"); select.StabSkin = Skin("stab"); select.CounterattackSkin = Skin("counterattack");
 		select.SwingAttackX = 0.1f; select.StabX = 0.4f; select.CounterattackX = 0.7f;
 		select.SwingAttackY = select.StabY = select.CounterattackY = 0.7f;
 		select.SwingAttackWidth = select.StabWidth = select.CounterattackWidth = 0.2f;

@@ -7,7 +7,7 @@ public class BattleTests
 	/// <summary>Picks swing, drags panel1 onto panel2 combo times, then lets go short of panel2.</summary>
 	static string Swing(Runner game, int combo)
 	{
-		game.Run("press swing");
+		game.Run("press swingAttack");
 		game.Run("wait 0.3");
 		for (int i = 0; i < combo; i++) { game.Run("drag panel1(Clone) panel2(Clone)"); game.Run("wait 0.3"); }
 		return game.Run("drag panel1(Clone) GameLogic");
@@ -33,12 +33,12 @@ public class BattleTests
 		Assert.Contains("battle(Clone): Battle   1/2", game.Run("wait 0.5"));
 		Assert.Contains("round(Clone): Round  0", game.Run("wait 1"));
 		string s = Next(game);
-		Assert.Contains("button \"swing\"", s);
+		Assert.Contains("button \"swingAttack\"", s);
 		Assert.Contains("button \"stab\"", s);
-		Assert.Contains("button \"counter\"", s);
+		Assert.Contains("button \"counterattack\"", s);
 
 		// Swing, two combos: each drag brings new panels; letting go ends the round.
-		game.Run("press swing");
+		game.Run("press swingAttack");
 		Assert.Contains("panel2(Clone)", game.Run("wait 0.3"));
 		game.Run("drag panel1(Clone) panel2(Clone)");
 		Assert.Contains("timer(Clone)", game.Run("wait 0.3"));
@@ -73,7 +73,7 @@ public class BattleTests
 		Assert.Equal(1, Count(s, "battleModeSelect(Clone)"));
 
 		// Counter ends the round at once; against a swing it strikes back with the best combo, 2.
-		s = game.Run("press counter");
+		s = game.Run("press counterattack");
 		Assert.Contains("playerCounterattackLogo(Clone)", s);
 		Assert.Contains("enemyUnsuccessfulLogo(Clone)", s);
 		s = Next(game);
