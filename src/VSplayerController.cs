@@ -454,14 +454,32 @@ public class VSplayerController : MonoBehaviour {
 		gameLogicScript.setOtherPlayerCombo (inputCombo);
 	}
 
-	public virtual IEnumerator swingAttack(int combo){
-		/*set swing attack status */
-		otherPlayerControllerScript = (VSplayerController)(gameObject.name == "Player1" ? player2Object : player1Object).GetComponent(typeof(VSplayerController));
-		foreach(Transform child in otherPlayerControllerScript.transform){
-			if(child.name == "playerHitGameObject"){
-				ninjaModelHitGameObject = child.gameObject;
+	/// <summary>
+	/// Points otherPlayerControllerScript and ninjaModelHitGameObject at the other player.
+	/// </summary>
+	public virtual void findOtherPlayer(){
+		if(gameObject.name == "Player1"){
+			otherPlayerControllerScript = (VSplayerController)player2Object.GetComponent(typeof(VSplayerController));
+			
+			foreach(Transform child in player2Object.transform){
+				if(child.name == "playerHitGameObject"){
+					ninjaModelHitGameObject = child.gameObject;
+				}
+			}
+			
+		}else if(gameObject.name == "Player2"){
+			otherPlayerControllerScript = (VSplayerController)player1Object.GetComponent(typeof(VSplayerController));
+			
+			foreach(Transform child in player1Object.transform){
+				if(child.name == "playerHitGameObject"){
+					ninjaModelHitGameObject = child.gameObject;
+				}
 			}
 		}
+	}
+	public virtual IEnumerator swingAttack(int combo){
+		/*set swing attack status */
+		findOtherPlayer();
 		
 		float randomX = 0f;
 		float randomY = 0f;
@@ -594,24 +612,7 @@ public class VSplayerController : MonoBehaviour {
 	public virtual IEnumerator stab(int combo){
 		
 		/*set swing attack status */
-		if(gameObject.name == "Player1"){
-			otherPlayerControllerScript = (VSplayerController)player2Object.GetComponent(typeof(VSplayerController));
-			
-			foreach(Transform child in player2Object.transform){
-				if(child.name == "playerHitGameObject"){
-					ninjaModelHitGameObject = child.gameObject;
-				}
-			}
-			
-		}else if(gameObject.name == "Player2"){
-			otherPlayerControllerScript = (VSplayerController)player1Object.GetComponent(typeof(VSplayerController));
-			
-			foreach(Transform child in player1Object.transform){
-				if(child.name == "playerHitGameObject"){
-					ninjaModelHitGameObject = child.gameObject;
-				}
-			}
-		}
+		findOtherPlayer();
 		
 		float randomX = 0f;
 		float randomY = 0f;
@@ -724,24 +725,7 @@ public class VSplayerController : MonoBehaviour {
 	}
 	public virtual IEnumerator runCounterattack(int incombo){
 		
-		if(gameObject.name == "Player1"){
-			otherPlayerControllerScript = (VSplayerController)player2Object.GetComponent(typeof(VSplayerController));
-			
-			foreach(Transform child in player2Object.transform){
-				if(child.name == "playerHitGameObject"){
-					ninjaModelHitGameObject = child.gameObject;
-				}
-			}
-			
-		}else if(gameObject.name == "Player2"){
-			otherPlayerControllerScript = (VSplayerController)player1Object.GetComponent(typeof(VSplayerController));
-			
-			foreach(Transform child in player1Object.transform){
-				if(child.name == "playerHitGameObject"){
-					ninjaModelHitGameObject = child.gameObject;
-				}
-			}
-		}
+		findOtherPlayer();
 
 		for(int i = 0 ; i< incombo ; i++){
 			yield return new WaitForSeconds (animationWaitingTimeConstant) ; 
@@ -958,23 +942,7 @@ public class VSplayerController : MonoBehaviour {
 	
 	public virtual IEnumerator attackUnsuccessful(int inAttackMode, int inCombo ,bool isCounterAttack){
 		
-		if(gameObject.name == "Player1"){
-			otherPlayerControllerScript = (VSplayerController) player2Object.GetComponent(typeof(VSplayerController));
-			
-			foreach(Transform child in player2Object.transform){
-				if(child.name == "playerHitGameObject"){
-					ninjaModelHitGameObject = child.gameObject;
-				}
-			}
-		}else if(gameObject.name == "Player2"){
-			otherPlayerControllerScript = (VSplayerController) player1Object.GetComponent(typeof(VSplayerController));
-			
-			foreach(Transform child in player1Object.transform){
-				if(child.name == "playerHitGameObject"){
-					ninjaModelHitGameObject = child.gameObject;
-				}
-			}
-		}
+		findOtherPlayer();
 
 		is1of2Fail = true;
 		
