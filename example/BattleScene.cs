@@ -12,7 +12,6 @@ public static partial class Scenes
 		Add<AudioSource>(cam).clip = new AudioClip { name = "battleMusic" };
 
 		// Prefabs: sound boxes, effects, texts, panels, banners and screens.
-		GameObject SoundBox(string name) { GameObject g = Sound(name); Add<soundDestroy>(g); return Prefab(g); }
 		GameObject Gui(string name) { GameObject g = Obj(name, 0.5f, 0.5f); Add<GUITexture>(g).texture = Texture(name); return g; }
 		GameObject TimerBar(string name)
 		{
@@ -193,15 +192,4 @@ public static partial class Scenes
 		bb.exitButtonX = 0.05f; bb.exitButtonY = 0.25f; bb.exitButtonWidth = 0.3f; bb.exitButtonHeight = 0.1f;
 		bb.gameLogicGameObject = logicObject; bb.battleModeSelectPrefab = menu.transform;
 	}
-}
-
-/// <summary>
-/// The example's stand-in for the banners' slide animations (animation clips in the original, not
-/// code): slides the banner leftwards across the screen until its controller removes it.
-/// </summary>
-public class bannerSlide : MonoBehaviour
-{
-	public float speed;
-
-	void Update() { transform.position = new Vector3(transform.position.x - speed * Time.deltaTime, transform.position.y, transform.position.z); }
 }

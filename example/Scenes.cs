@@ -60,6 +60,14 @@ public static partial class Scenes
 		return prefab ? Prefab(g) : g;
 	}
 
+	/// <summary>A sound prefab that removes itself once played (soundDestroy).</summary>
+	static GameObject SoundBox(string name)
+	{
+		GameObject g = Sound(name, true);
+		Add<soundDestroy>(g);
+		return g;
+	}
+
 	static void Title()
 	{
 		GameObject title = Obj("title");
@@ -91,4 +99,17 @@ public static partial class Scenes
 		textResolution tr = Add<textResolution>(text);
 		tr.fontSize = 0.03f; tr.x = 0.7f; tr.y = 0.1f;
 	}
+}
+
+/// <summary>
+/// The example's stand-in for the banners' slide animations (animation clips in the original, not
+/// code): from startX, slides the banner leftwards across the screen until its controller removes it.
+/// </summary>
+public class bannerSlide : MonoBehaviour
+{
+	public float startX, speed;
+
+	void Start() { transform.position = new Vector3(startX, transform.position.y, transform.position.z); }
+
+	void Update() { transform.position = new Vector3(transform.position.x - speed * Time.deltaTime, transform.position.y, transform.position.z); }
 }

@@ -22,10 +22,8 @@ public static partial class Scenes
 		u.upSTRValueTextPrefab = Prefab(Text("upSTRValueText"));
 		u.upDEXValueTextPrefab = Prefab(Text("upDEXValueText"));
 		u.upAGIValueTextPrefab = Prefab(Text("upAGIValueText"));
-		u.clickSoundBox = Sound("clickSound", true);
-		Add<soundDestroy>(u.clickSoundBox);
-		u.confirmSoundBox = Sound("confirmSound", true);
-		Add<soundDestroy>(u.confirmSoundBox);
+		u.clickSoundBox = SoundBox("clickSound");
+		u.confirmSoundBox = SoundBox("confirmSound");
 		u.upButtonSkin = Skin("up");
 		u.downButtonSkin = Skin("down");
 		u.buttonSkin = Skin("button");

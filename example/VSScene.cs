@@ -7,8 +7,8 @@ public static partial class Scenes
 	{
 		GameObject logicObject = Obj("GameLogic", 389.6f, 4.3f);
 		VSGameLogic logic = Add<VSGameLogic>(logicObject);
-		logic.comboSoundBox = Box("comboSoundBox");
-		logic.confirmSoundBox = Box("confirmSoundBox");
+		logic.comboSoundBox = SoundBox("comboSoundBox");
+		logic.confirmSoundBox = SoundBox("confirmSoundBox");
 		logic.timer = VSTimer("timer").transform;
 		logic.touchTimer = VSTimer("touchtimer").transform;
 		GameObject drag = Prefab(Obj("drag"));
@@ -86,8 +86,8 @@ public static partial class Scenes
 		Add<GUITexture>(back).pixelInset = new Rect(0, 0, 64, 64);
 		VSBackBtn backBtn = Add<VSBackBtn>(back);
 		backBtn.clickColor = Color.white;
-		backBtn.clickSoundBox = Box("clickSoundBox");
-		backBtn.confirmSoundBox = Box("backConfirmSoundBox");
+		backBtn.clickSoundBox = SoundBox("clickSoundBox");
+		backBtn.confirmSoundBox = SoundBox("backConfirmSoundBox");
 		backBtn.skin = Skin("backWindow");
 		backBtn.battleModeSelectPrefab = modeSelect.transform;
 		backBtn.fontSize = 0.03f; backBtn.contentOffset = 0.005f;
@@ -126,10 +126,10 @@ public static partial class Scenes
 		Obj("playerHitGameObject", 0, 1.2f, 0.3f, "Untagged", p);
 		Obj("Blade", 0, 0.44f, 0.04f, "Untagged", p);
 		c.playerBladeMeshGameObject = Obj("playerBladeMeshGameObject", 0.3f, 1, 0.3f, "Untagged", p);
-		c.swingSoundBox = Box("swingSoundBox");
-		c.stabSoundBox = Box("stabSoundBox");
+		c.swingSoundBox = SoundBox("swingSoundBox");
+		c.stabSoundBox = SoundBox("stabSoundBox");
 		GameObject flashObject = Obj("flash");
-		Add<flash>(flashObject).flashSoundBox = Box("flashSoundBox");
+		Add<flash>(flashObject).flashSoundBox = SoundBox("flashSoundBox");
 		c.flashGameObject = Prefab(flashObject);
 		c.hit = Effect("hit");
 		c.DefenseTexture = Effect("DefenseTexture");
@@ -145,14 +145,6 @@ public static partial class Scenes
 		c.idleClip = Clip("idle");
 		c.comboConstant = 0.1f;
 		return Prefab(p);
-	}
-
-	/// <summary>A sound box prefab that removes itself.</summary>
-	static GameObject Box(string name)
-	{
-		GameObject g = Sound(name, true);
-		Add<soundDestroy>(g);
-		return g;
 	}
 
 	/// <summary>A short hit or parry effect prefab.</summary>
@@ -194,17 +186,9 @@ public static partial class Scenes
 	{
 		GameObject g = Obj(name);
 		Add<GUITexture>(g).texture = Texture(name);
-		Add<VSSlide>(g).speed = 1.5f;
+		bannerSlide slide = Add<bannerSlide>(g);
+		slide.startX = 1;
+		slide.speed = 1.5f;
 		return g;
 	}
-}
-
-/// <summary>Plays the banners' slide animation: from the right edge across the screen, leftwards.</summary>
-public class VSSlide : MonoBehaviour
-{
-	public float speed;
-
-	void Start() { transform.position = new Vector3(1, transform.position.y, transform.position.z); }
-
-	void Update() { transform.position = new Vector3(transform.position.x - speed * Time.deltaTime, transform.position.y, transform.position.z); }
 }
