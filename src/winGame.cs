@@ -235,13 +235,15 @@ public class winGame : MonoBehaviour {
 		}
 		
 		// Bonus count-up runs each frame at speed units per second, playing the sound until the
-		// target is reached.
+		// target is reached; its last step may pass the target, so the closing branch shows the
+		// exact value, as a tap does.
 		if(deltaBonusExp < bonusExp && !deltaBonusExpEnd){
 			if(!(gameObject.GetComponent(typeof(AudioSource)) as AudioSource).audio.isPlaying) (gameObject.GetComponent(typeof(AudioSource)) as AudioSource).audio.Play();
 			deltaBonusExp += Time.deltaTime * speed;
 			BonusExperienceTextObject.guiText.text = (int) deltaBonusExp + "";
 		}else{
 			if(!deltaBonusExpEnd) (gameObject.GetComponent(typeof(AudioSource)) as AudioSource).audio.Stop();
+			BonusExperienceTextObject.guiText.text = bonusExp + "";
 			deltaBonusExpEnd = true;
 		}
 		
@@ -256,6 +258,7 @@ public class winGame : MonoBehaviour {
 			}
 			else{	
 				if(!deltaTotalExpEnd) (gameObject.GetComponent(typeof(AudioSource)) as AudioSource).audio.Stop();
+				TotalExperienceTextObject.guiText.text = totalExp + "";
 				deltaTotalExpEnd = true;
 			}
 		}
@@ -283,8 +286,12 @@ public class winGame : MonoBehaviour {
 				}
 				else{
 					// The final text comes from the saved value, so rounding in the animated
-					// counter does not linger.
+					// counter does not linger, and the bar takes the width still to add (less
+					// than zero where its last step passed the end), as a tap does.
 					ExpTextObject.guiText.text = saveCurrentExp + "/" + maxExp;	
+					Rect expBarInset = expBarObject.guiTexture.pixelInset;
+					expBarInset.width += getExpWidth;
+					expBarObject.guiTexture.pixelInset = expBarInset;
 					if(!deltaExpBarEnd) (gameObject.GetComponent(typeof(AudioSource)) as AudioSource).audio.Stop();
 					deltaExpBarEnd = true;
 				}
@@ -356,7 +363,11 @@ public class winGame : MonoBehaviour {
 							ExpTextObject.guiText.text = (currentExp + (int) deltaExp) + "/" + maxExp;
 						}
 						else{
+							// Ends as the non-level-up path does: exact text and bar.
 							ExpTextObject.guiText.text = saveCurrentExp + "/" + maxExp;	
+							Rect expBarInset = expBarObject.guiTexture.pixelInset;
+							expBarInset.width += getExpWidth;
+							expBarObject.guiTexture.pixelInset = expBarInset;
 							if(!deltaExpBarEnd) (gameObject.GetComponent(typeof(AudioSource)) as AudioSource).audio.Stop();
 							deltaExpBarEnd = true;
 						}

@@ -9,24 +9,25 @@ public class ResultsTests
 			"MaxCombo int " + combo, "BattleScene int " + battle, "playerVITLv int 1", "playerSTRLv int 1", "playerDEXLv int 1", "playerAGILv int 1");
 	}
 
-	[Fact]
-	public void AResultWithALevelUpCountsUpIsSavedAndTheLastTapLoadsTheWorld()
+	[Theory]
+	[InlineData(5, 700, 6, "404/900", 404f / 900)]
+	[InlineData(20, 100, 20, "554/4500", 554f / 4500)]
+	public void AResultCountsUpToItsExactValuesIsSavedAndTheLastTapLoadsTheWorld(int level, int exp, int newLevel, string shown, float filled)
 	{
-		Runner game = Results(5, 700);
-		Assert.Equal(6, PlayerPrefs.GetInt("playerLevel"));
-		Assert.Equal(3, PlayerPrefs.GetInt("abilityPoint"));
-		Assert.Equal(404, PlayerPrefs.GetInt("playerCurrentExp"));
-		Assert.Contains("LV: 5", game.Run("wait 0.5"));
+		Runner game = Results(level, exp);
+		Assert.Equal(newLevel, PlayerPrefs.GetInt("playerLevel"));
+		Assert.Equal(newLevel > level ? 3 : 2, PlayerPrefs.GetInt("abilityPoint"));
+		Assert.Equal(int.Parse(shown.Split('/')[0]), PlayerPrefs.GetInt("playerCurrentExp"));
+		Assert.Contains("LV: " + level + "\n", game.Run("wait 0.5"));
 		Assert.True(Play.Find<AudioSource>("results").isPlaying);
 		string screen = game.Run("wait 5");
-		Assert.Contains("BonusExperience: 30", screen);
-		Assert.Contains("TotalExperience: 45", screen);
-		Assert.Contains("LV: 6", screen);
-		Assert.Contains("Exp: 404/900", screen);
-		Assert.Contains("levelUp(Clone), abilityLvUp(Clone)", screen);
+		Assert.Contains("BonusExperience: 304\n", screen);
+		Assert.Contains("TotalExperience: 454\n", screen);
+		Assert.Contains("LV: " + newLevel + "\n", screen);
+		Assert.Contains("Exp: " + shown + "\n", screen);
+		Assert.Equal(newLevel > level, screen.Contains("levelUp(Clone), abilityLvUp(Clone)"));
 		Assert.False(Play.Find<AudioSource>("results").isPlaying);
-		// The fill moves in steps of 2% of the carried 404, so it may end one step past it.
-		Assert.InRange(Play.Find<GUITexture>("expBar").pixelInset.width, 404 * 1280 * 0.356f / 900, 413 * 1280 * 0.356f / 900);
+		Assert.Equal(filled * 1280 * 0.356f, Play.Find<GUITexture>("expBar").pixelInset.width, 2);
 		Assert.StartsWith("scene: 1 gameWorld", game.Run("tap"));
 	}
 
