@@ -95,7 +95,7 @@ public static partial class Scenes
 		GameObject clearTop = Gui("clearTop"), clearBottom = Gui("clearBottom"), overTop = Gui("gameOverTop"), overBottom = Gui("gameOverBottom");
 		Add<clear>(clearTop); Add<clear>(clearBottom); Add<gameEnd>(overTop); Add<gameEnd>(overBottom);
 
-		logic.battleScene = 1; logic.totalRound = 2; logic.battlePanelNum = 2;
+		logic.battleScene = 1; logic.totalRound = 2;
 		logic.confirmSoundBox = confirmSound; logic.comboSoundBox = SoundBox("comboSound");
 		logic.playerSwingAttackLogoObject = Prefab(Gui("playerSwingAttackLogo"));
 		logic.playerStabLogoObject = Prefab(Gui("playerStabLogo"));

@@ -75,8 +75,8 @@ public class HPController : MonoBehaviour {
       	}
       	else if(characterID==2)
       	{
-        	// The enemy bar only runs while the owed loss is below -1, which needs a negative
-        	// damage.
+        	// The enemy bar is mirrored (negative width), so a positive damage owes a negative loss:
+        	// it runs while that is below -1, and the width rises toward 0, where the clamp stops it.
         	if((int)totalLossHPWidth<0)
         	{	
          		var tempPixelInsetWidth=gameObject.guiTexture.pixelInset.width - damage*eachHPWidth*Time.deltaTime*5;

@@ -95,7 +95,7 @@ public class gameLogic : MonoBehaviour
 
 	public int combo;
 
-	public int battlePanelNum = 3;
+	public int battlePanelNum = 2;
 
 	public bool gameOver;
 
@@ -214,8 +214,8 @@ public class gameLogic : MonoBehaviour
 			float num2 = UnityEngine.Random.Range(2f, 6.6f);
 			for (int j = 0; j < battlePanelNum; j++)
 			{
-				// A clash draws a new point and sets j to 0; the loop's j++ then resumes at 1, so
-				// index 0 is not checked again after a redraw.
+				// A clash draws a new point and sets j to 0, so the while tests the new point against
+				// index 0 again before the loop's j++ moves on to 1.
 				while (num <= array[j] + 2f && num >= array[j] - 2f && num2 >= array2[j] - 2f && num2 <= array2[j] + 2f)
 				{
 					num = UnityEngine.Random.Range(382.8f, 396.5f);

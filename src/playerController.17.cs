@@ -2,7 +2,7 @@ using UnityEngine;
 
 public partial class playerController:MonoBehaviour{
 	/// <summary>
-	/// Returns totalVIT, the same maximum as getTVIT, not current VIT.
+	/// Returns VIT, the current health; getTVIT gives the maximum.
 	/// </summary>
-	public int getVIT(){return totalVIT;}
+	public int getVIT(){return VIT;}
 }

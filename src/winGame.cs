@@ -204,10 +204,13 @@ public class winGame : MonoBehaviour {
 				} else {
 					
 					deltaExpBarEnd = true;
-					// The skip path plays the level-up effects and redraws the bar from zero for
-					// the new level; a later tap loads scene 1.
-					Instantiate(levelUpPrefab, new Vector3(0.5f, 0.5f, 0), Quaternion.identity);
-					Instantiate(abilityLvUpPrefab, new Vector3(0.5f, 0.5f, 0), Quaternion.identity);
+					// The skip path plays the level-up effects, unless the count-up has already
+					// played them, and redraws the bar from zero for the new level; a later tap
+					// loads scene 1.
+					if(!resetExpBar){
+						Instantiate(levelUpPrefab, new Vector3(0.5f, 0.5f, 0), Quaternion.identity);
+						Instantiate(abilityLvUpPrefab, new Vector3(0.5f, 0.5f, 0), Quaternion.identity);
+					}
 					LVTextObject.guiText.text = level + "";
 					currentExp = 0;
 					abilityCalculate ability = gameObject.GetComponent(typeof(abilityCalculate)) as abilityCalculate;
