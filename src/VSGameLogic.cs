@@ -929,7 +929,7 @@ public class VSGameLogic : MonoBehaviour {
 					player1SuccessfulObject = (GameObject) Instantiate(player2UnsuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0), Quaternion.identity);
 					player2SuccessfulObject = (GameObject) Instantiate(player1SuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0), Quaternion.identity);
 
-					StartCoroutine(player1ControllerScript.attackUnsuccessful(0, getOtherPlayerCombo(), false));					
+					StartCoroutine(player1ControllerScript.attackUnsuccessful(1, getOtherPlayerCombo(), false));					
 					StartCoroutine(player2ControllerScript.swingAttack(combo));
 				}
 			}
@@ -1089,7 +1089,7 @@ public class VSGameLogic : MonoBehaviour {
 					StartCoroutine(player1ControllerScript.attackUnsuccessful(1, getOtherPlayerCombo(), false));					
 					StartCoroutine(player2ControllerScript.attackUnsuccessful(2, getOtherPlayerCombo(), false));
 
-					
+					yield return new WaitForSeconds(2);
 					player2ControllerScript.checkGameOver();
 				}
 				else
@@ -1194,7 +1194,7 @@ public class VSGameLogic : MonoBehaviour {
 					player2SuccessfulObject = (GameObject) Instantiate(player2UnsuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0), Quaternion.identity);
 								
 					StartCoroutine(player1ControllerScript.attackUnsuccessful(2, combo, false));					
-					StartCoroutine(player2ControllerScript.attackUnsuccessful(0, combo, false));
+					StartCoroutine(player2ControllerScript.attackUnsuccessful(1, combo, false));
 					
 					yield return new WaitForSeconds(2);
 					player2ControllerScript.checkGameOver();

@@ -984,8 +984,12 @@ public class VSplayerController : MonoBehaviour {
 				
 				yield return new WaitForSeconds(0.3f);
 				
+				AnimationClip otherCounterattackClip = otherPlayerControllerScript.counterattackClip;
 				otherPlayerControllerScript.counterattackClip = DefenseClip;
 				otherPlayerControllerScript.StartCoroutine(otherPlayerControllerScript.counterattack(1));
+				// The defense clip stands in for this answer only: the other player's own counterattack
+				// clip comes back for its later counters.
+				otherPlayerControllerScript.counterattackClip = otherCounterattackClip;
 				
 			}else{
 				

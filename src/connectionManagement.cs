@@ -55,6 +55,8 @@ public class connectionManagement : MonoBehaviour
 					{
 						Application.LoadLevel(1);
 					}
+					// One connection attempt for the chosen host, however many hosts are listed.
+					break;
 				}
 				
 			}
@@ -65,16 +67,16 @@ public class connectionManagement : MonoBehaviour
 	public void Update ()
 	{
 		// Network.Instantiate on the other peer creates clones named "(Clone)", so each side finds
-		// the remote player by that name and renames it.
+		// the remote player by that name and renames it, trying again each frame until it has come.
 		if(player2 == null && ISonPlayerConnected)
 		{
 			player2 = GameObject.Find ("player2(Clone)");
-			player2.name = "Player2";
+			if(player2 != null) player2.name = "Player2";
 		}
 		if(player1 == null && ISonConnectedToServer)
 		{
 			player1 = GameObject.Find("ninjaModel(Clone)");
-			player1.name = "Player1";
+			if(player1 != null) player1.name = "Player1";
 		}
 	
 	}

@@ -211,6 +211,26 @@ public class VSTests
 	}
 
 	[Fact]
+	public void AStabWithoutAHitFailsAlikeOnBothSides()
+	{
+		using var match = new Match(Weak, Weak);
+		match.Menus();
+		// The host's stab gets no hit against a counter: both fail, and both sides show the four logos before the next round.
+		match.Both("press stab", "press counterattack");
+		var (a, b) = match.Until((a, b) => a.Contains("Logo(Clone)") && b.Contains("Logo(Clone)"));
+		Assert.Equal((4, 4), (Match.Count(a, "Logo(Clone)"), Match.Count(b, "Logo(Clone)")));
+		match.Menus();
+		// Against a swing of one combo the failed stab flashes on both sides.
+		match.Both("press stab", "press swingAttack");
+		match.Until((a, b) => b.Contains("panel1(Clone)"));
+		match.Both("wait 0.1", "drag panel1(Clone) panel2(Clone)");
+		match.Until((a, b) => b.Contains("panel1(Clone)"));
+		match.Both("wait 0.1", "drag panel1(Clone) player1Position");
+		(a, b) = match.Until((a, b) => a.Contains("flash(Clone)") && b.Contains("flash(Clone)"));
+		Assert.Equal((1, 1), (Match.Count(a, "flash(Clone)"), Match.Count(b, "flash(Clone)")));
+	}
+
+	[Fact]
 	public void NoPickBeforeTheSelectionTimerRunsOutIsNoMove()
 	{
 		using var match = new Match(Weak, Weak);
