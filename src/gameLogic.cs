@@ -116,13 +116,10 @@ public class gameLogic : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// Always true; moveNow is compared against it, so this is the same as testing moveNow
-		// directly.
-		bool flag = true;
 		if (!getGameOver())
 		{
-			playerController playerController2 = (playerController)playerGameObject.GetComponent(typeof(playerController));
-			playerMoving = playerController2.move;
+			playerController playerControllerScript = (playerController)playerGameObject.GetComponent(typeof(playerController));
+			playerMoving = playerControllerScript.move;
 			// Nothing is spawned or cleared while the player controller reports it is still
 			// moving.
 			if (!playerMoving)
@@ -131,7 +128,7 @@ public class gameLogic : MonoBehaviour
 				{
 					// moveNow gates spawning to once per step; it is cleared below and set back to
 					// true only by checkNextNum when a step completes.
-					if (moveNow == flag)
+					if (moveNow)
 					{
 						if (playerAttackMode == 0)
 						{
@@ -154,18 +151,18 @@ public class gameLogic : MonoBehaviour
 				{
 					// When not ready, leftover panels, timers and touch objects are torn down
 					// every frame; each Find returns null once the object is gone.
-					GameObject gameObject = GameObject.Find("panel1(Clone)");
-					battleTexture battleTexture2;
-					if (gameObject != null)
+					GameObject panel1Object = GameObject.Find("panel1(Clone)");
+					battleTexture battleTextureScript;
+					if (panel1Object != null)
 					{
-						battleTexture2 = (battleTexture)gameObject.GetComponent(typeof(battleTexture));
-						battleTexture2.destroyGameObject();
+						battleTextureScript = (battleTexture)panel1Object.GetComponent(typeof(battleTexture));
+						battleTextureScript.destroyGameObject();
 					}
-					GameObject gameObject2 = GameObject.Find("stab(Clone)");
-					if (gameObject2 != null)
+					GameObject stabObject = GameObject.Find("stab(Clone)");
+					if (stabObject != null)
 					{
-						stab stab2 = (stab)gameObject2.GetComponent(typeof(stab));
-						stab2.destroyGameObject();
+						stab stabScript = (stab)stabObject.GetComponent(typeof(stab));
+						stabScript.destroyGameObject();
 					}
 					UnityEngine.Object.Destroy(GameObject.Find("touchtimer(Clone)"));
 					UnityEngine.Object.Destroy(GameObject.Find("timer(Clone)"));
@@ -206,28 +203,28 @@ public class gameLogic : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.2f);
 		// Unfilled slots stay at 0, which is outside the x range, so the check never matches them.
-		float[] array = new float[battlePanelNum];
-		float[] array2 = new float[battlePanelNum];
+		float[] panelX = new float[battlePanelNum];
+		float[] panelY = new float[battlePanelNum];
 		for (int i = 0; i < battlePanelNum; i++)
 		{
-			float num = UnityEngine.Random.Range(382.8f, 396.5f);
-			float num2 = UnityEngine.Random.Range(2f, 6.6f);
+			float x = UnityEngine.Random.Range(382.8f, 396.5f);
+			float y = UnityEngine.Random.Range(2f, 6.6f);
 			for (int j = 0; j < battlePanelNum; j++)
 			{
 				// A clash draws a new point and sets j to 0, so the while tests the new point against
 				// index 0 again before the loop's j++ moves on to 1.
-				while (num <= array[j] + 2f && num >= array[j] - 2f && num2 >= array2[j] - 2f && num2 <= array2[j] + 2f)
+				while (x <= panelX[j] + 2f && x >= panelX[j] - 2f && y >= panelY[j] - 2f && y <= panelY[j] + 2f)
 				{
-					num = UnityEngine.Random.Range(382.8f, 396.5f);
-					num2 = UnityEngine.Random.Range(2f, 6.6f);
+					x = UnityEngine.Random.Range(382.8f, 396.5f);
+					y = UnityEngine.Random.Range(2f, 6.6f);
 					j = 0;
 				}
 			}
-			array[i] = num;
-			array2[i] = num2;
+			panelX[i] = x;
+			panelY[i] = y;
 			// The z value of i stacks the panels in order; panelPrefab has two entries, so
 			// battlePanelNum must be 2 or less here.
-			UnityEngine.Object.Instantiate(panelPrefab[i], new Vector3(num, num2, i), Quaternion.identity);
+			UnityEngine.Object.Instantiate(panelPrefab[i], new Vector3(x, y, i), Quaternion.identity);
 		}
 	}
 
@@ -257,35 +254,34 @@ public class gameLogic : MonoBehaviour
 	/// </summary>
 	public virtual void checkNextNum()
 	{
-		int num = nextNum;
-		if (num == 2)
+		if (nextNum == 2)
 		{
-			GameObject gameObject = GameObject.Find("panel2(Clone)");
+			GameObject panel2Object = GameObject.Find("panel2(Clone)");
 			// No null check: with nextNum at 2, panel2(Clone) must exist.
-			SpriteRenderer spriteRenderer = (SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer));
+			SpriteRenderer spriteRenderer = (SpriteRenderer)panel2Object.GetComponent(typeof(SpriteRenderer));
 			spriteRenderer.sprite = touchPanel2;
 		}
-		else if (num == 10)
+		else if (nextNum == 10)
 		{
-			GameObject gameObject2 = GameObject.Find("panel1(Clone)");
-			battleTexture battleTexture2 = (battleTexture)gameObject2.GetComponent(typeof(battleTexture));
-			battleTexture2.destroyGameObject();
+			GameObject panel1Object = GameObject.Find("panel1(Clone)");
+			battleTexture battleTextureScript = (battleTexture)panel1Object.GetComponent(typeof(battleTexture));
+			battleTextureScript.destroyGameObject();
 			// Reset to 1 and moveNow set back so Update spawns the next set of panels on the
 			// following frame.
 			nextNum = 1;
 			comboFunction();
 			moveNow = true;
 		}
-		else if (num == 11)
+		else if (nextNum == 11)
 		{
-			GameObject gameObject3 = GameObject.Find("stab(Clone)");
-			stab stab2 = (stab)gameObject3.GetComponent(typeof(stab));
-			stab2.destroyGameObject();
+			GameObject stabObject = GameObject.Find("stab(Clone)");
+			stab stabScript = (stab)stabObject.GetComponent(typeof(stab));
+			stabScript.destroyGameObject();
 			nextNum = 1;
 			comboFunction();
 			moveNow = true;
 		}
-		else if (num == -1)
+		else if (nextNum == -1)
 		{
 			// The best combo is recorded before gameRules runs; the 2-vs-0 rule resets combo to
 			// maxCombo.
@@ -296,18 +292,18 @@ public class gameLogic : MonoBehaviour
 			// Cleared before cleanup so Update stops spawning; Update's not-ready branch then
 			// clears any stragglers.
 			setReady(false);
-			GameObject gameObject4 = GameObject.Find("panel1(Clone)");
-			battleTexture battleTexture3;
-			if (gameObject4 != null)
+			GameObject panel1Object = GameObject.Find("panel1(Clone)");
+			battleTexture battleTextureScript;
+			if (panel1Object != null)
 			{
-				battleTexture3 = (battleTexture)gameObject4.GetComponent(typeof(battleTexture));
-				battleTexture3.destroyGameObject();
+				battleTextureScript = (battleTexture)panel1Object.GetComponent(typeof(battleTexture));
+				battleTextureScript.destroyGameObject();
 			}
-			GameObject gameObject5 = GameObject.Find("stab(Clone)");
-			if (gameObject5 != null)
+			GameObject stabObject = GameObject.Find("stab(Clone)");
+			if (stabObject != null)
 			{
-				stab stab3 = (stab)gameObject5.GetComponent(typeof(stab));
-				stab3.destroyGameObject();
+				stab stabScript = (stab)stabObject.GetComponent(typeof(stab));
+				stabScript.destroyGameObject();
 			}
 			UnityEngine.Object.Destroy(GameObject.Find("touchtimer(Clone)"));
 			UnityEngine.Object.Destroy(GameObject.Find("timer(Clone)"));
@@ -323,19 +319,16 @@ public class gameLogic : MonoBehaviour
 
 	public virtual void gameOverFunction()
 	{
-		GameObject gameObject = GameObject.Find("Main Camera");
-		AudioSource audioSource = (AudioSource)gameObject.GetComponent(typeof(AudioSource));
+		GameObject mainCameraObject = GameObject.Find("Main Camera");
+		AudioSource audioSource = (AudioSource)mainCameraObject.GetComponent(typeof(AudioSource));
 		audioSource.audio.Stop();
 		UnityEngine.Object.Instantiate(gameOverTop, new Vector3(0.5f, 0.5f, 10f), Quaternion.identity);
 		UnityEngine.Object.Instantiate(gameOverBottom, new Vector3(0.5f, 0.5f, 10f), Quaternion.identity);
 	}
 
-	/// <summary>
-	/// The local it stores into is never read; only the spawned object matters.
-	/// </summary>
 	public virtual void createBattleTexture()
 	{
-		Transform transform = (Transform)UnityEngine.Object.Instantiate(battleTransform, new Vector3(0f, 0f, 0f), Quaternion.identity);
+		UnityEngine.Object.Instantiate(battleTransform, new Vector3(0f, 0f, 0f), Quaternion.identity);
 	}
 
 	/// <summary>
@@ -345,9 +338,9 @@ public class gameLogic : MonoBehaviour
 	public virtual void creatPlayerModeTexture()
 	{
 		combo = 0;
-		enemyController enemyController2 = (enemyController)enemyGameObject.GetComponent(typeof(enemyController));
-		enemyController2.counterAttackMode = false;
-		Transform transform = (Transform)UnityEngine.Object.Instantiate(playerClearRoundTransform, new Vector3(0f, 0f, 0f), Quaternion.identity);
+		enemyController enemyControllerScript = (enemyController)enemyGameObject.GetComponent(typeof(enemyController));
+		enemyControllerScript.counterAttackMode = false;
+		UnityEngine.Object.Instantiate(playerClearRoundTransform, new Vector3(0f, 0f, 0f), Quaternion.identity);
 		destroyLogo();
 	}
 
@@ -363,8 +356,8 @@ public class gameLogic : MonoBehaviour
 
 	public virtual bool getAttacking()
 	{
-		playerController playerController2 = (playerController)playerGameObject.GetComponent(typeof(playerController));
-		return playerController2.attacking;
+		playerController playerControllerScript = (playerController)playerGameObject.GetComponent(typeof(playerController));
+		return playerControllerScript.attacking;
 	}
 
 	public virtual void setGameOver(bool inputBoolean)
@@ -391,13 +384,11 @@ public class gameLogic : MonoBehaviour
 			// Flushes the saved values to storage at once, not only when the app quits.
 			PlayerPrefs.Save();
 			createdClear = true;
-			GameObject gameObject = GameObject.Find("Main Camera");
-			AudioSource audioSource = (AudioSource)gameObject.GetComponent(typeof(AudioSource));
+			GameObject mainCameraObject = GameObject.Find("Main Camera");
+			AudioSource audioSource = (AudioSource)mainCameraObject.GetComponent(typeof(AudioSource));
 			audioSource.audio.Stop();
-			Transform transform = (Transform)UnityEngine.Object.Instantiate(clearTop, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
-			transform.name = "clearTop";
-			Transform transform2 = (Transform)UnityEngine.Object.Instantiate(clearBottom, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
-			transform2.name = "clearBottom";
+			UnityEngine.Object.Instantiate(clearTop, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity).name = "clearTop";
+			UnityEngine.Object.Instantiate(clearBottom, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity).name = "clearBottom";
 		}
 	}
 
@@ -408,9 +399,9 @@ public class gameLogic : MonoBehaviour
 	public virtual void gameRules(int inPlayerAttackMode, int inEnemyAttackMode)
 	{
 		UnityEngine.Object.Instantiate(confirmSoundBox, new Vector3(0f, 0f, 0f), Quaternion.identity);
-		playerController playerController2 = (playerController)playerGameObject.GetComponent(typeof(playerController));
-		enemyController enemyController2 = (enemyController)enemyGameObject.GetComponent(typeof(enemyController));
-		enemyCombo = enemyController2.randomCombo();
+		playerController playerControllerScript = (playerController)playerGameObject.GetComponent(typeof(playerController));
+		enemyController enemyControllerScript = (enemyController)enemyGameObject.GetComponent(typeof(enemyController));
+		enemyCombo = enemyControllerScript.randomCombo();
 		if (inPlayerAttackMode == 0 && inEnemyAttackMode == 0)
 		{
 			playerLogoObject = (GameObject)UnityEngine.Object.Instantiate(playerSwingAttackLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
@@ -419,14 +410,14 @@ public class gameLogic : MonoBehaviour
 			if (combo == 0)
 			{
 				playerSuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(playerUnsuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
-				StartCoroutine_Auto(playerController2.attackUnsuccessful(0, combo));
-				StartCoroutine_Auto(enemyController2.swingAttack(enemyCombo));
+				StartCoroutine_Auto(playerControllerScript.attackUnsuccessful(0, combo));
+				StartCoroutine_Auto(enemyControllerScript.swingAttack(enemyCombo));
 			}
 			else
 			{
 				playerSuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(playerSuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
-				StartCoroutine_Auto(playerController2.swingAttack(combo));
-				StartCoroutine_Auto(enemyController2.swingAttack(enemyCombo));
+				StartCoroutine_Auto(playerControllerScript.swingAttack(combo));
+				StartCoroutine_Auto(enemyControllerScript.swingAttack(enemyCombo));
 			}
 			enemySuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(enemySuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
 		}
@@ -438,15 +429,15 @@ public class gameLogic : MonoBehaviour
 			{
 				playerSuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(playerUnsuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
 				enemySuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(enemySuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
-				StartCoroutine_Auto(playerController2.attackUnsuccessful(0, combo));
-				StartCoroutine_Auto(enemyController2.stab(enemyCombo));
+				StartCoroutine_Auto(playerControllerScript.attackUnsuccessful(0, combo));
+				StartCoroutine_Auto(enemyControllerScript.stab(enemyCombo));
 			}
 			else
 			{
 				playerSuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(playerSuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
 				enemySuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(enemyUnsuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
-				StartCoroutine_Auto(playerController2.swingAttack(combo));
-				StartCoroutine_Auto(enemyController2.attackUnsuccessful(1, combo));
+				StartCoroutine_Auto(playerControllerScript.swingAttack(combo));
+				StartCoroutine_Auto(enemyControllerScript.attackUnsuccessful(1, combo));
 			}
 		}
 		if (inPlayerAttackMode == 0 && inEnemyAttackMode == 2)
@@ -459,15 +450,15 @@ public class gameLogic : MonoBehaviour
 			{
 				playerSuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(playerUnsuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
 				enemySuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(enemySuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
-				StartCoroutine_Auto(playerController2.attackUnsuccessful(0, combo));
-				StartCoroutine_Auto(enemyController2.counterAttack(enemyCombo, combo));
+				StartCoroutine_Auto(playerControllerScript.attackUnsuccessful(0, combo));
+				StartCoroutine_Auto(enemyControllerScript.counterAttack(enemyCombo, combo));
 			}
 			else
 			{
 				playerSuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(playerUnsuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
 				enemySuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(enemyUnsuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
-				StartCoroutine_Auto(playerController2.attackUnsuccessful(0, combo));
-				StartCoroutine_Auto(enemyController2.attackUnsuccessful(2, combo));
+				StartCoroutine_Auto(playerControllerScript.attackUnsuccessful(0, combo));
+				StartCoroutine_Auto(enemyControllerScript.attackUnsuccessful(2, combo));
 			}
 		}
 		// A stab always loses to a swing, whatever the combo.
@@ -477,8 +468,8 @@ public class gameLogic : MonoBehaviour
 			enemyLogoObject = (GameObject)UnityEngine.Object.Instantiate(enemySwingAttackLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
 			playerSuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(playerUnsuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
 			enemySuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(enemySuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
-			StartCoroutine_Auto(playerController2.attackUnsuccessful(1, combo));
-			StartCoroutine_Auto(enemyController2.swingAttack(enemyCombo));
+			StartCoroutine_Auto(playerControllerScript.attackUnsuccessful(1, combo));
+			StartCoroutine_Auto(enemyControllerScript.swingAttack(enemyCombo));
 		}
 		if (inPlayerAttackMode == 1 && inEnemyAttackMode == 1)
 		{
@@ -487,14 +478,14 @@ public class gameLogic : MonoBehaviour
 			if (combo == 0)
 			{
 				playerSuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(playerUnsuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
-				StartCoroutine_Auto(playerController2.attackUnsuccessful(1, combo));
-				StartCoroutine_Auto(enemyController2.stab(enemyCombo));
+				StartCoroutine_Auto(playerControllerScript.attackUnsuccessful(1, combo));
+				StartCoroutine_Auto(enemyControllerScript.stab(enemyCombo));
 			}
 			else
 			{
 				playerSuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(playerSuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
-				StartCoroutine_Auto(playerController2.stab(combo));
-				StartCoroutine_Auto(enemyController2.stab(enemyCombo));
+				StartCoroutine_Auto(playerControllerScript.stab(combo));
+				StartCoroutine_Auto(enemyControllerScript.stab(enemyCombo));
 			}
 			enemySuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(enemySuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
 		}
@@ -506,15 +497,15 @@ public class gameLogic : MonoBehaviour
 			{
 				playerSuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(playerUnsuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
 				enemySuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(enemySuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
-				StartCoroutine_Auto(playerController2.attackUnsuccessful(1, combo));
-				StartCoroutine_Auto(enemyController2.counterAttack(enemyCombo, combo));
+				StartCoroutine_Auto(playerControllerScript.attackUnsuccessful(1, combo));
+				StartCoroutine_Auto(enemyControllerScript.counterAttack(enemyCombo, combo));
 			}
 			else
 			{
 				playerSuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(playerSuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
 				enemySuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(enemyUnsuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
-				StartCoroutine_Auto(playerController2.stab(combo));
-				StartCoroutine_Auto(enemyController2.attackUnsuccessful(2, combo));
+				StartCoroutine_Auto(playerControllerScript.stab(combo));
+				StartCoroutine_Auto(enemyControllerScript.attackUnsuccessful(2, combo));
 			}
 		}
 		if (inPlayerAttackMode == 2 && inEnemyAttackMode == 0)
@@ -526,8 +517,8 @@ public class gameLogic : MonoBehaviour
 			// A counter against a swing sets the combo to the best combo and hits with it.
 			combo = maxCombo;
 			UnityEngine.Object.Instantiate(comboTextPrefab, new Vector3(transform.position.x + -12f, transform.position.y - 1.68f, transform.position.z - 11.75528f), Quaternion.Euler(27.5031f, 340.7626f, 20.32234f)).name = "comboText";
-			StartCoroutine_Auto(playerController2.counterattack(maxCombo));
-			StartCoroutine_Auto(enemyController2.attackUnsuccessful(0, maxCombo));
+			StartCoroutine_Auto(playerControllerScript.counterattack(maxCombo));
+			StartCoroutine_Auto(enemyControllerScript.attackUnsuccessful(0, maxCombo));
 		}
 		if (inPlayerAttackMode == 2 && inEnemyAttackMode == 1)
 		{
@@ -536,8 +527,8 @@ public class gameLogic : MonoBehaviour
 			playerSuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(playerUnsuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
 			enemySuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(enemySuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
 			// Here the enemy's combo, not the player's, is passed to the failed counter.
-			StartCoroutine_Auto(playerController2.attackUnsuccessful(2, enemyCombo));
-			StartCoroutine_Auto(enemyController2.stab(enemyCombo));
+			StartCoroutine_Auto(playerControllerScript.attackUnsuccessful(2, enemyCombo));
+			StartCoroutine_Auto(enemyControllerScript.stab(enemyCombo));
 		}
 		if (inPlayerAttackMode == 2 && inEnemyAttackMode == 2)
 		{
@@ -545,8 +536,8 @@ public class gameLogic : MonoBehaviour
 			enemyLogoObject = (GameObject)UnityEngine.Object.Instantiate(enemyCounterattackLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
 			playerSuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(playerUnsuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
 			enemySuccessfulObject = (GameObject)UnityEngine.Object.Instantiate(enemyUnsuccessfulLogoObject, new Vector3(0.5f, 0.5f, 0f), Quaternion.identity);
-			StartCoroutine_Auto(playerController2.attackUnsuccessful(2, combo));
-			StartCoroutine_Auto(enemyController2.attackUnsuccessful(2, combo));
+			StartCoroutine_Auto(playerControllerScript.attackUnsuccessful(2, combo));
+			StartCoroutine_Auto(enemyControllerScript.attackUnsuccessful(2, combo));
 		}
 	}
 
