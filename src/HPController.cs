@@ -30,8 +30,8 @@ public class HPController : MonoBehaviour {
 		
 		if(characterID==1)
 		{
-			var logic=(playerController)playerGameObject.GetComponent(typeof(playerController));
-			VIT=logic.totalVIT;
+			var playerScript=(playerController)playerGameObject.GetComponent(typeof(playerController));
+			VIT=playerScript.totalVIT;
 		}
 		
 		if(characterID==2)
@@ -67,9 +67,8 @@ public class HPController : MonoBehaviour {
         		
         		if(gameObject.guiTexture.pixelInset.width<=0)
 				{
-					var num=0;
 					gameObject.guiTexture.pixelInset = new Rect(gameObject.guiTexture.pixelInset.x, gameObject.guiTexture.pixelInset.y,
-        				num, gameObject.guiTexture.pixelInset.height);
+        				0, gameObject.guiTexture.pixelInset.height);
 				}
         	}
       	}
@@ -87,9 +86,8 @@ public class HPController : MonoBehaviour {
         		
         		if(gameObject.guiTexture.pixelInset.width>=0)
 				{
-					var num=0;
 					gameObject.guiTexture.pixelInset = new Rect(gameObject.guiTexture.pixelInset.x, gameObject.guiTexture.pixelInset.y,
-        				num, gameObject.guiTexture.pixelInset.height);
+        				0, gameObject.guiTexture.pixelInset.height);
 				}
         	}
       	}

@@ -17,11 +17,10 @@ public class StartUpgrade : MonoBehaviour
 	// Update is called once per frame
 	public void Update ()
 	{
-		var trueBoolean = true;
 		var upgardeScript = ((triggerEnterUpgrade)getUpgardeObject.GetComponent(typeof(triggerEnterUpgrade)));
 		// Battle is allowed only while triggerEnterUpgrade reports the player inside its zone;
 		// this is checked each frame.
-		if(upgardeScript.enter==trueBoolean)
+		if(upgardeScript.enter)
 			canBattle = true;
 		else
 			canBattle = false;
@@ -29,9 +28,8 @@ public class StartUpgrade : MonoBehaviour
 	
 	public void OnMouseUp()
 	{
-		var trueBoolean = true;
 		// Ignored while the exit button reports a click or the player is outside the upgrade zone.
-		if(((exitBtn)exitBtnObject.GetComponent(typeof(exitBtn))).getClick()==false && canBattle == trueBoolean )
+		if(((exitBtn)exitBtnObject.GetComponent(typeof(exitBtn))).getClick()==false && canBattle )
 		{
 			// Position, rotation and stats are saved under the same keys as StartBattle so the
 			// world scene can restore them after scene 7.

@@ -31,8 +31,6 @@ public class battleTexture : MonoBehaviour {
 	
 	public virtual void OnMouseDrag () {
 	
-		var autoDestroyGameObject=true;
-		
 		if(gameObject.tag=="panel1")//panel1-> the drag rect
 		{
 			mouseDown=true;
@@ -40,9 +38,9 @@ public class battleTexture : MonoBehaviour {
 			mouse2d.z = transform.position.z;
 			transform.position = mouse2d;
 		
-			// autoDestroyGameObject is always true, so this block runs only on the first drag
+			// addGameLogicNextNum is cleared below, so this block runs only on the first drag
 			// frame.
-			if(addGameLogicNextNum==autoDestroyGameObject)
+			if(addGameLogicNextNum)
 			{
 				var logic=(gameLogic)gameLogicGameObject.GetComponent(typeof(gameLogic));
 				

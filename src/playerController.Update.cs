@@ -2,7 +2,6 @@ using UnityEngine;
 
 public partial class playerController:MonoBehaviour{
 	public void Update(){
-		bool yes=true;
 		// Clamp so health never shows below zero after an overdraw.
 		if(VIT<=0)
 			VIT=0;
@@ -11,7 +10,7 @@ public partial class playerController:MonoBehaviour{
 		if(!attacking&&!move)
 			animation.Play(idleClip.name);
 		
-		if(move==yes)
+		if(move)
 			movement();
 		
 		if(swingMove)//swing搖一搖

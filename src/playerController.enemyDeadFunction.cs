@@ -5,8 +5,7 @@ public partial class playerController:MonoBehaviour{
 	/// Does nothing unless destroyEnemy was set first, and clears it so one death counts one round.
 	/// </summary>
 	public void enemyDeadFunction(GameObject enemy){
-		bool x=true;
-		if(destroyEnemy==x){
+		if(destroyEnemy){
 			gameLogic gameLogicScript = (gameLogic)gameLogicGameObject.GetComponent(typeof(gameLogic));
 			gameLogicScript.currentRound+=1;
 			Destroy(enemy);

@@ -5,8 +5,7 @@ public partial class playerController:MonoBehaviour{
 	public IEnumerator getDamage(int[] inDamageArray){
 		
 		gameLogic gameLogicScript = (gameLogic)gameLogicGameObject.GetComponent(typeof(gameLogic));
-		GameObject[] hitTextGameObject=null;
-		hitTextGameObject=new GameObject[inDamageArray.Length];
+		GameObject[] hitTextGameObject=new GameObject[inDamageArray.Length];
 		hitText hitTextScript=null;
 		float randomX,randomY;
 		

@@ -35,10 +35,9 @@ public class touch : MonoBehaviour {
 	}
 
 	public virtual void Update () {
-		bool value = true;
 		// Once set, the flag makes every later frame call LoadLevel as well until the scene
 		// changes.
-		if(loadLevel == value) Application.LoadLevel ("gameLoading");
+		if(loadLevel) Application.LoadLevel ("gameLoading");
 	}
 	
 	public virtual void Main () {
