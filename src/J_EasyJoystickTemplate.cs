@@ -5,8 +5,8 @@ using Object = UnityEngine.Object;
 /// <summary>
 /// Has no fields and no behaviour, and Main does nothing.
 /// </summary>
-[global::System.Serializable]
-public class J_EasyJoystickTemplate : UnityEngine.MonoBehaviour
+[Serializable]
+public class J_EasyJoystickTemplate : MonoBehaviour
 {
 	
 	public void Main()

@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
-[global::System.Serializable]
-public class LogoRotate : UnityEngine.MonoBehaviour
+[Serializable]
+public class LogoRotate : MonoBehaviour
 {
 	public float speed;
 	
@@ -15,9 +15,9 @@ public class LogoRotate : UnityEngine.MonoBehaviour
 	{
 		// Turns about Y by speed degrees per second, whatever the frame rate. A negative speed
 		// turns the other way.
-		float y = this.transform.eulerAngles.y + (global::UnityEngine.Time.deltaTime * this.speed);
-		global::UnityEngine.Vector3 eulerAngles = (global::UnityEngine.Vector3)this.transform.eulerAngles;
-		float num = (float)(eulerAngles.y = y);
+		float y = this.transform.eulerAngles.y + (Time.deltaTime * this.speed);
+		Vector3 eulerAngles = this.transform.eulerAngles;
+		eulerAngles.y = y;
 		this.transform.eulerAngles = eulerAngles;
 	}
 	

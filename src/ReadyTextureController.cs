@@ -2,14 +2,14 @@ using System;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
-[global::System.Serializable]
-public class ReadyTextureController : UnityEngine.MonoBehaviour
+[Serializable]
+public class ReadyTextureController : MonoBehaviour
 {
-	public UnityEngine.GameObject gameLogicGameObject;
+	public GameObject gameLogicGameObject;
 	
 	public void Start()
 	{
-		this.gameLogicGameObject = global::UnityEngine.GameObject.Find("GameLogic");
+		this.gameLogicGameObject = GameObject.Find("GameLogic");
 	}
 	
 	public void Update()
@@ -19,14 +19,14 @@ public class ReadyTextureController : UnityEngine.MonoBehaviour
 	
 	public void destroyGameObject()
 	{
-		global::VSGameLogic VSGameLogic;
+		VSGameLogic gameLogicScript;
 		// Once x reaches -0.95 or less (or x is NaN), player mode is started and this object is
 		// destroyed, so it fires only once.
 		if (!(this.transform.position.x > (-0.95f)))
 		{
-			VSGameLogic = (global::VSGameLogic)(object)this.gameLogicGameObject.GetComponent(typeof(global::VSGameLogic));
-			VSGameLogic.creatPlayerModeTexture();
-			global::UnityEngine.Object.Destroy(this.gameObject);
+			gameLogicScript = (VSGameLogic)this.gameLogicGameObject.GetComponent(typeof(VSGameLogic));
+			gameLogicScript.creatPlayerModeTexture();
+			Destroy(this.gameObject);
 		}
 	}
 	

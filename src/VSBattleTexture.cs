@@ -2,14 +2,14 @@ using System;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
-[global::System.Serializable]
-public class VSBattleTexture : UnityEngine.MonoBehaviour
+[Serializable]
+public class VSBattleTexture : MonoBehaviour
 {
-	public UnityEngine.GameObject gameLogicGameObject;
+	public GameObject gameLogicGameObject;
 	public bool mouseDown;
 	public bool addGameLogicNextNum;
-	public global::UnityEngine.Transform dragPrefab;
-	public global::UnityEngine.Transform timer;
+	public Transform dragPrefab;
+	public Transform timer;
 	
 	public VSBattleTexture()
 	{
@@ -20,11 +20,11 @@ public class VSBattleTexture : UnityEngine.MonoBehaviour
 	
 	public void Start()
 	{
-		this.gameLogicGameObject = global::UnityEngine.GameObject.Find("GameLogic");
+		this.gameLogicGameObject = GameObject.Find("GameLogic");
 		// Only panel1 gets a drag hint, placed 0.7 units to its right at z = -1.
-		if (Convert.ToBoolean("panel1" == ((global::UnityEngine.GameObject)this.gameObject).tag))
+		if ("panel1" == this.gameObject.tag)
 		{
-			global::UnityEngine.Object.Instantiate(this.dragPrefab, new global::UnityEngine.Vector3((float)(this.transform.position.x + 0.7f), (float)this.transform.position.y, (float)(-1)), global::UnityEngine.Quaternion.identity);
+			Instantiate(this.dragPrefab, new Vector3(this.transform.position.x + 0.7f, this.transform.position.y, -1), Quaternion.identity);
 		}
 	}
 	
@@ -34,22 +34,21 @@ public class VSBattleTexture : UnityEngine.MonoBehaviour
 	
 	public void OnMouseDrag()
 	{
-		global::VSGameLogic VSGameLogic;
-		bool z = true;
-		if (Convert.ToBoolean("panel1" == ((global::UnityEngine.GameObject)this.gameObject).tag))
+		VSGameLogic gameLogicScript;
+		if ("panel1" == this.gameObject.tag)
 		{
 			this.mouseDown = true;
-			global::UnityEngine.Vector3 mousePosition = (global::UnityEngine.Vector3)global::UnityEngine.Camera.main.ScreenToWorldPoint(global::UnityEngine.Input.mousePosition);
+			Vector3 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			// Keeps the panel's own depth instead of the z that comes back from
 			// ScreenToWorldPoint.
-			float single = (float)(mousePosition.z = this.transform.position.z);
+			mousePosition.z = this.transform.position.z;
 			this.transform.position = mousePosition;
 			// The first drag removes the drag hint and adds one to nextNum.
-			if (this.addGameLogicNextNum == z)
+			if (this.addGameLogicNextNum)
 			{
-				VSGameLogic = (global::VSGameLogic)(object)this.gameLogicGameObject.GetComponent(typeof(global::VSGameLogic));
-				global::UnityEngine.Object.Destroy(global::UnityEngine.GameObject.Find("drag(Clone)"));
-				VSGameLogic.nextNum = VSGameLogic.nextNum + 1;
+				gameLogicScript = (VSGameLogic)this.gameLogicGameObject.GetComponent(typeof(VSGameLogic));
+				Destroy(GameObject.Find("drag(Clone)"));
+				gameLogicScript.nextNum = gameLogicScript.nextNum + 1;
 				this.addGameLogicNextNum = false;
 			}
 		}
@@ -57,34 +56,34 @@ public class VSBattleTexture : UnityEngine.MonoBehaviour
 	
 	public void OnMouseUp()
 	{
-		global::VSGameLogic VSGameLogic = (global::VSGameLogic)(object)this.gameLogicGameObject.GetComponent(typeof(global::VSGameLogic));
+		VSGameLogic gameLogicScript = (VSGameLogic)this.gameLogicGameObject.GetComponent(typeof(VSGameLogic));
 		if (this.mouseDown)
 		{
 			// Releasing after a drag sets nextNum to -1. A click without a drag leaves it
 			// unchanged.
-			VSGameLogic.nextNum = -1;
+			gameLogicScript.nextNum = -1;
 		}
 	}
 	
-	public void OnTriggerEnter2D(global::UnityEngine.Collider2D other)
+	public void OnTriggerEnter2D(Collider2D other)
 	{
-		global::VSGameLogic VSGameLogic = (global::VSGameLogic)(object)this.gameLogicGameObject.GetComponent(typeof(global::VSGameLogic));
-		if (Convert.ToBoolean("panel2" == ((global::UnityEngine.GameObject)this.gameObject).tag))
+		VSGameLogic gameLogicScript = (VSGameLogic)this.gameLogicGameObject.GetComponent(typeof(VSGameLogic));
+		if ("panel2" == this.gameObject.tag)
 		{
-			if (Convert.ToBoolean("panel1" == other.gameObject.tag))
+			if ("panel1" == other.gameObject.tag)
 			{
 				// When panel1 reaches panel2, nextNum is set to 10.
-				VSGameLogic.nextNum = 10;
+				gameLogicScript.nextNum = 10;
 			}
 		}
 	}
 	
 	public void destroyGameObject()
 	{
-		global::UnityEngine.Object.Destroy(this.gameObject);
+		Destroy(this.gameObject);
 		// Also destroys the first object found named panel2(Clone), not necessarily one linked to
 		// this panel.
-		global::UnityEngine.Object.Destroy(global::UnityEngine.GameObject.Find("panel2(Clone)"));
+		Destroy(GameObject.Find("panel2(Clone)"));
 	}
 	
 	public void Main()
