@@ -17,7 +17,7 @@ public class flash : MonoBehaviour
 		// The half-second wait keeps the flash object alive briefly after spawning its sound
 		// before it is destroyed.
 		yield return new WaitForSeconds(0.5f);
-		Destroy(((Component)this).gameObject);
+		Destroy(gameObject);
 	}
 
 	//Called when the game is running

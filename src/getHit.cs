@@ -18,8 +18,8 @@ public class getHit : MonoBehaviour
 	{
 		float y = transform.localScale.y + Time.deltaTime * 8f;
 		Vector3 localScale = transform.localScale;
-		float num = (localScale.y = y);
-		Vector3 vector3 = (transform.localScale = localScale);
+		localScale.y = y;
+		transform.localScale = localScale;
 		time += Time.deltaTime;
 		if (!(time < 0.2f))
 		{

@@ -21,7 +21,7 @@ public class hitText : MonoBehaviour
 
 	public virtual void Start()
 	{
-		((TextMesh)gameObject.GetComponent(typeof(TextMesh))).fontSize = (int)((float)Screen.height * fontSize);
+		((TextMesh)gameObject.GetComponent(typeof(TextMesh))).fontSize = (int)(Screen.height * fontSize);
 	}
 
 	public virtual void Update()
@@ -29,9 +29,9 @@ public class hitText : MonoBehaviour
 		transform.Translate(0f, Time.deltaTime * speedY * 1.5f, Time.deltaTime * speedZ * 1.5f);
 		// Alpha drops by 2 per second, so text that starts fully opaque is invisible after 0.5 s.
 		float a = ((TextMesh)gameObject.GetComponent(typeof(TextMesh))).color.a - Time.deltaTime * 2f;
-		Color color = ((TextMesh)gameObject.GetComponent(typeof(TextMesh))).color;
-		float num = (color.a = a);
-		Color color3 = (((TextMesh)gameObject.GetComponent(typeof(TextMesh))).color = color);
+		Color textColor = ((TextMesh)gameObject.GetComponent(typeof(TextMesh))).color;
+		textColor.a = a;
+		((TextMesh)gameObject.GetComponent(typeof(TextMesh))).color = textColor;
 	}
 
 	public virtual IEnumerator printDamage(int damage)
