@@ -529,7 +529,7 @@ public class VSGameLogic : MonoBehaviour {
 	
 	public virtual void createBattleTexture()
 	{
-		Transform battleTextureTransform = (Transform) Instantiate(battleTransform, new Vector3(0, 0, 0), Quaternion.identity);
+		Instantiate(battleTransform, new Vector3(0, 0, 0), Quaternion.identity);
 	}
 
 	/// <summary>
@@ -546,7 +546,7 @@ public class VSGameLogic : MonoBehaviour {
 		
 		isGetOtherPlayerCombo = false;
 
-		Transform playerClearRoundTransform1 = (Transform) Instantiate(playerClearRoundTransform, new Vector3(0, 0, 0), Quaternion.identity);
+		Instantiate(playerClearRoundTransform, new Vector3(0, 0, 0), Quaternion.identity);
 
 		destroyLogo();
 	}
