@@ -328,8 +328,8 @@ public class VSGameLogic : MonoBehaviour {
 		// nextNum is 2.
 		case 2: 
 			
-			GameObject obj11 = GameObject.Find("panel2(Clone)");
-			SpriteRenderer spr2 = (SpriteRenderer)obj11.GetComponent(typeof(SpriteRenderer));
+			GameObject panel2Object = GameObject.Find("panel2(Clone)");
+			SpriteRenderer spr2 = (SpriteRenderer)panel2Object.GetComponent(typeof(SpriteRenderer));
 			
 			spr2.sprite = touchPanel2;
 			
