@@ -226,8 +226,6 @@ public class enemyController : MonoBehaviour
     public IEnumerator swingAttack(int inEnemyCombo)
     {
         combo = inEnemyCombo;
-        Vector3 swingSoundBoxSpawnTransform = new Vector3(ninjaModelHitGameObject.transform.position.x,
-            0, ninjaModelHitGameObject.transform.position.z);
 
         if (combo == 1)
         {
@@ -397,9 +395,6 @@ public class enemyController : MonoBehaviour
     public IEnumerator attackUnsuccessful(int inAttackMode, int incombo)
     {
         damageArray = new int[] { -1 };
-
-        Vector3 swingSoundBoxSpawnTransform = new Vector3(ninjaModelHitGameObject.transform.position.x,
-            0, ninjaModelHitGameObject.transform.position.z);
 
         yield return new WaitForSeconds(1);
 
