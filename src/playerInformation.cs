@@ -185,15 +185,15 @@ public class playerInformation : MonoBehaviour {
 	public virtual void getPlayerInformation () {
 		
 		setPosition(new Vector3(
-			(System.Single)PlayerPrefs.GetFloat("playerPositionX"),
-			(System.Single)PlayerPrefs.GetFloat("playerPositionY"),
-			(System.Single)PlayerPrefs.GetFloat("playerPositionZ")
+			PlayerPrefs.GetFloat("playerPositionX"),
+			PlayerPrefs.GetFloat("playerPositionY"),
+			PlayerPrefs.GetFloat("playerPositionZ")
 			));
 		
 		setRotation(new Vector3(
-			(System.Single)PlayerPrefs.GetFloat("playerRotationX"),
-			(System.Single)PlayerPrefs.GetFloat("playerRotationY"),
-			(System.Single)PlayerPrefs.GetFloat("playerRotationZ")
+			PlayerPrefs.GetFloat("playerRotationX"),
+			PlayerPrefs.GetFloat("playerRotationY"),
+			PlayerPrefs.GetFloat("playerRotationZ")
 			));
 		
 		setLevel (PlayerPrefs.GetInt("playerLevel"));
