@@ -66,14 +66,14 @@ public class exitBtn : MonoBehaviour
 	public virtual void Start()
 	{
 		// Remembers the idle colour so OnMouseUp can restore it after the press colour.
-		color = ((Component)this).gameObject.guiTexture.color;
+		color = gameObject.guiTexture.color;
 		// Font size and content offset are fractions of screen width, so the skin scales with
 		// resolution, e.g. 0.03 on a 1280 pixel wide screen gives a 38 point font.
 		skin.button.fontSize = (int)(Screen.width * fontSize);
-		float num = Screen.width * contentOffset;
-		Vector2 val = skin.button.contentOffset;
-		val.y = num;
-		skin.button.contentOffset = val;
+		float offsetY = Screen.width * contentOffset;
+		Vector2 buttonOffset = skin.button.contentOffset;
+		buttonOffset.y = offsetY;
+		skin.button.contentOffset = buttonOffset;
 		skin.label.fontSize = (int)(Screen.width * LabelFontSize);
 	}
 
@@ -86,15 +86,15 @@ public class exitBtn : MonoBehaviour
 	//Called when the button is pressed down and changes the button colour
 	public virtual void OnMouseDown()
 	{
-		((Component)this).gameObject.guiTexture.color = clickColor;
-		((AudioSource)((Component)this).gameObject.GetComponent(typeof(AudioSource))).audio.Play();
+		gameObject.guiTexture.color = clickColor;
+		((AudioSource)gameObject.GetComponent(typeof(AudioSource))).audio.Play();
 	}
 
 	//When the button is released, the button changes back to the original colour
 	//and also calls the setClick function which changes the click bool to true.
 	public virtual void OnMouseUp()
 	{
-		((Component)this).gameObject.guiTexture.color = color;
+		gameObject.guiTexture.color = color;
 		setClick(true);
 	}
 
