@@ -202,7 +202,7 @@ public class BattleModeSelect : MonoBehaviour {
 			enemyAttackMode=Random.Range(0,3);			
 		}
 		
-		var gameLogicObject=(gameLogic)gameLogicGameObject.GetComponent(typeof(gameLogic));
-		gameLogicObject.enemyAttackMode=enemyAttackMode;//輸入給GameLogic的enemyAttackMode
+		var gameLogicScript=(gameLogic)gameLogicGameObject.GetComponent(typeof(gameLogic));
+		gameLogicScript.enemyAttackMode=enemyAttackMode;//輸入給GameLogic的enemyAttackMode
 	}	
 }
