@@ -40,9 +40,9 @@ public class VSBackBtn : MonoBehaviour
 		// Layout fields are fractions of the screen. For example, fontSize 0.03 at 1280 px wide
 		// gives 38 px, because 38.4 is truncated. They are worked out only in Start.
 		skin.button.fontSize = (int)(Screen.width * this.fontSize);
-		Vector2 buttonContentOffset = skin.button.contentOffset;
-		buttonContentOffset.y = Screen.width * this.contentOffset;
-		skin.button.contentOffset = buttonContentOffset;
+		Vector2 buttonOffset = skin.button.contentOffset;
+		buttonOffset.y = Screen.width * this.contentOffset;
+		skin.button.contentOffset = buttonOffset;
 		// X and width scale by Screen.width, Y and height by Screen.height. For example, windowX
 		// 0.25 on a 1024-wide screen gives 256 px.
 		this.windowsRect = new Rect(Screen.width * this.windowX, Screen.height * this.windowY, Screen.width * this.windowWidth, Screen.height * this.windowHeight);
