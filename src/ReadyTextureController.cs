@@ -19,12 +19,11 @@ public class ReadyTextureController : MonoBehaviour
 	
 	public void destroyGameObject()
 	{
-		VSGameLogic gameLogicScript;
 		// Once x reaches -0.95 or less (or x is NaN), player mode is started and this object is
 		// destroyed, so it fires only once.
 		if (!(this.transform.position.x > (-0.95f)))
 		{
-			gameLogicScript = (VSGameLogic)this.gameLogicGameObject.GetComponent(typeof(VSGameLogic));
+			VSGameLogic gameLogicScript = (VSGameLogic)this.gameLogicGameObject.GetComponent(typeof(VSGameLogic));
 			gameLogicScript.creatPlayerModeTexture();
 			Destroy(this.gameObject);
 		}

@@ -34,7 +34,6 @@ public class VSBattleTexture : MonoBehaviour
 	
 	public void OnMouseDrag()
 	{
-		VSGameLogic gameLogicScript;
 		if ("panel1" == this.gameObject.tag)
 		{
 			this.mouseDown = true;
@@ -46,7 +45,7 @@ public class VSBattleTexture : MonoBehaviour
 			// The first drag removes the drag hint and adds one to nextNum.
 			if (this.addGameLogicNextNum)
 			{
-				gameLogicScript = (VSGameLogic)this.gameLogicGameObject.GetComponent(typeof(VSGameLogic));
+				VSGameLogic gameLogicScript = (VSGameLogic)this.gameLogicGameObject.GetComponent(typeof(VSGameLogic));
 				Destroy(GameObject.Find("drag(Clone)"));
 				gameLogicScript.nextNum = gameLogicScript.nextNum + 1;
 				this.addGameLogicNextNum = false;

@@ -152,10 +152,9 @@ public class gameLogic : MonoBehaviour
 					// When not ready, leftover panels, timers and touch objects are torn down
 					// every frame; each Find returns null once the object is gone.
 					GameObject panel1Object = GameObject.Find("panel1(Clone)");
-					battleTexture battleTextureScript;
 					if (panel1Object != null)
 					{
-						battleTextureScript = (battleTexture)panel1Object.GetComponent(typeof(battleTexture));
+						battleTexture battleTextureScript = (battleTexture)panel1Object.GetComponent(typeof(battleTexture));
 						battleTextureScript.destroyGameObject();
 					}
 					GameObject stabObject = GameObject.Find("stab(Clone)");
@@ -293,10 +292,9 @@ public class gameLogic : MonoBehaviour
 			// clears any stragglers.
 			setReady(false);
 			GameObject panel1Object = GameObject.Find("panel1(Clone)");
-			battleTexture battleTextureScript;
 			if (panel1Object != null)
 			{
-				battleTextureScript = (battleTexture)panel1Object.GetComponent(typeof(battleTexture));
+				battleTexture battleTextureScript = (battleTexture)panel1Object.GetComponent(typeof(battleTexture));
 				battleTextureScript.destroyGameObject();
 			}
 			GameObject stabObject = GameObject.Find("stab(Clone)");
